@@ -266,7 +266,7 @@ namespace talmeNix.priveNex.Motor
 
                 // One byte per axis for 10 axes. The first shift drops bit 7, so bits 6 down to 1
                 // map to HS, PS, NS, RP, Index and ARM, and bit 0 is ignored.
-                case (byte)CMDAssi_Enum.CMD_Read_IO_4:
+                case (byte)CMDAssi_Enum.CMD_Read_IO_Motor_IO:
                     ID = 0;
                     while (ID < 10)
                     {
@@ -290,7 +290,7 @@ namespace talmeNix.priveNex.Motor
                 // Combined read. It holds 12 input bytes, then 12 output bytes, then 10 axis
                 // bytes, which is 34 payload bytes after the command byte. The order of the three
                 // blocks must not change.
-                case (byte)CMDAssi_Enum.CMD_Read_IO_5:
+                case (byte)CMDAssi_Enum.CMD_Read_IO_ALL_IO:
                     while (ID < IO_Para_Def.InputIO_MaxNums)
                     {
                         IO_Value = Rec_DataList[StartID++];
@@ -349,31 +349,31 @@ namespace talmeNix.priveNex.Motor
             {
                 switch (Read_Pos_Type)
                 {
-                    case (byte)CMDAssi_Enum.CMD_Read_Pos_u16:
+                    case (byte)CMDAssi_Enum.CMD_Get_Pluse_Pos_Int16:
                         // The 16-bit form goes through a short, so negative positions keep their
                         // sign when widened to int.
                         DataOperation.Update_int16(Rec_DataList, ref StartID, ref pos16);
                         this.MotorList[i].Pos_Para.Current_Pos = pos16;
                         break;
 
-                    case (byte)CMDAssi_Enum.CMD_Read_Pos_u24:
+                    case (byte)CMDAssi_Enum.CMD_Get_Pluse_Pos_Int24:
                         DataOperation.Update_int24(Rec_DataList, ref StartID, ref this.MotorList[i].Pos_Para.Current_Pos);
                         break;
 
-                    case (byte)CMDAssi_Enum.CMD_Read_Pos_u32:
+                    case (byte)CMDAssi_Enum.CMD_Get_Pluse_Pos_Int32:
                         DataOperation.Update_int32(Rec_DataList, ref StartID, ref this.MotorList[i].Pos_Para.Current_Pos);
                         break;
 
-                    case (byte)CMDAssi_Enum.CMD_Read_Encode_u16:
+                    case (byte)CMDAssi_Enum.CMD_Get_Encode_Pos_Int16:
                         DataOperation.Update_int16(Rec_DataList, ref StartID, ref pos16);
                         this.MotorList[i].Encode_Para.Encode_Pos = pos16;
                         break;
 
-                    case (byte)CMDAssi_Enum.CMD_Read_Encode_u24:
+                    case (byte)CMDAssi_Enum.CMD_Get_Encode_Pos_Int24:
                         DataOperation.Update_int24(Rec_DataList, ref StartID, ref this.MotorList[i].Encode_Para.Encode_Pos);
                         break;
 
-                    case (byte)CMDAssi_Enum.CMD_Read_Encode_u32:
+                    case (byte)CMDAssi_Enum.CMD_Get_Encode_Pos_Int32:
                         DataOperation.Update_int32(Rec_DataList, ref StartID, ref this.MotorList[i].Encode_Para.Encode_Pos);
                         break;
                 }
@@ -1262,25 +1262,25 @@ namespace talmeNix.priveNex.Motor
         /// </summary>
         public MCResult Get_AxParm(byte Axis_ID)
         {
-            MCResult Result = Get_AxParm(CMDAssi_Enum.CMD_Move_PT1, Axis_ID, 0);
+            MCResult Result = Get_AxParm(CMDAssi_Enum.CMD_Para_PT1_Motion, Axis_ID, 0);
             if (!Result.State) return Result;
 
             for (int i = 0; i < 4; i++)
             {
-                Result = Get_AxParm(CMDAssi_Enum.CMD_Move_PT2, Axis_ID, (byte)i);
+                Result = Get_AxParm(CMDAssi_Enum.CMD_Para_PT2_Motion, Axis_ID, (byte)i);
                 if (!Result.State)
                     return Result;
             }
-            Result = Get_AxParm(CMDAssi_Enum.CMD_Move_PT3, Axis_ID, 0);
+            Result = Get_AxParm(CMDAssi_Enum.CMD_Para_PT3_Motion, Axis_ID, 0);
             if (!Result.State) return Result;
-            Result = Get_AxParm(CMDAssi_Enum.CMD_ReadWrite_Jog_PT, Axis_ID, 0);
+            Result = Get_AxParm(CMDAssi_Enum.CMD_Para_Jog, Axis_ID, 0);
             if (!Result.State) return Result;
-            Result = Get_AxParm(CMDAssi_Enum.CMD_ReadWrite_Home_PT, Axis_ID, 0);
+            Result = Get_AxParm(CMDAssi_Enum.CMD_Para_Home, Axis_ID, 0);
             if (!Result.State) return Result;
-            Result = Get_AxParm(CMDAssi_Enum.CMD_ReadWrite_Default_Parm, Axis_ID, 0);
+            Result = Get_AxParm(CMDAssi_Enum.CMD_Para_Default, Axis_ID, 0);
             if (!Result.State) return Result;
 
-            Result = Get_AxParm(CMDAssi_Enum.CMD_ReadWrite_Limit_Pos, Axis_ID, 0);
+            Result = Get_AxParm(CMDAssi_Enum.CMD_Para_Limit_Pos, Axis_ID, 0);
             if (!Result.State) return Result;
 
             return Result;
@@ -1311,24 +1311,24 @@ namespace talmeNix.priveNex.Motor
         {
             MCResult Result = MCResult.SUCCESS();
 
-            Result = Set_AxParm(CMDAssi_Enum.CMD_Move_PT1, Axis_ID, 0);
+            Result = Set_AxParm(CMDAssi_Enum.CMD_Para_PT1_Motion, Axis_ID, 0);
             if (!Result.State) return Result;
 
             for (int i = 0; i < 4; i++)
             {
-                Result = Set_AxParm(CMDAssi_Enum.CMD_Move_PT2, Axis_ID, (byte)i);
+                Result = Set_AxParm(CMDAssi_Enum.CMD_Para_PT2_Motion, Axis_ID, (byte)i);
                 if (!Result.State) return Result;
             }
-            Result = Set_AxParm(CMDAssi_Enum.CMD_Move_PT3, Axis_ID, 0);
+            Result = Set_AxParm(CMDAssi_Enum.CMD_Para_PT3_Motion, Axis_ID, 0);
             if (!Result.State) return Result;
-            Result = Set_AxParm(CMDAssi_Enum.CMD_ReadWrite_Jog_PT, Axis_ID, 0);
+            Result = Set_AxParm(CMDAssi_Enum.CMD_Para_Jog, Axis_ID, 0);
             if (!Result.State) return Result;
-            Result = Set_AxParm(CMDAssi_Enum.CMD_ReadWrite_Home_PT, Axis_ID, 0);
+            Result = Set_AxParm(CMDAssi_Enum.CMD_Para_Home, Axis_ID, 0);
             if (!Result.State) return Result;
-            Result = Set_AxParm(CMDAssi_Enum.CMD_ReadWrite_Default_Parm, Axis_ID, 0);
+            Result = Set_AxParm(CMDAssi_Enum.CMD_Para_Default, Axis_ID, 0);
             if (!Result.State) return Result;
 
-            Result = Set_AxParm(CMDAssi_Enum.CMD_ReadWrite_Limit_Pos, Axis_ID, 0);
+            Result = Set_AxParm(CMDAssi_Enum.CMD_Para_Limit_Pos, Axis_ID, 0);
             if (!Result.State) return Result;
 
             return Result;

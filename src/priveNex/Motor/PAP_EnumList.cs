@@ -1,4 +1,3 @@
-using ComLib.HpMVSAlg;
 using System;
 using System.Collections.Generic;
 
