@@ -83,8 +83,8 @@ namespace talmeNix.priveNex.DLL
                 {
                     return (MCResult.ERROR(init_result.Message));
                 }
-                // Each call to Init adds Send to SendEvent again, so calling Init twice makes
-                // every motor send go out twice.
+                // Removed first, so a second Init does not make every motor send go out twice.
+                mMotor.SendEvent -= Send;
                 mMotor.SendEvent += Send;
                 CardNums = 0;
                 List<UInt16> Id_li = new List<UInt16>();
@@ -127,6 +127,7 @@ namespace talmeNix.priveNex.DLL
                 {
                     return (MCResult.ERROR(init_result.Message));
                 }
+                mMotor.SendEvent -= Send;
                 mMotor.SendEvent += Send;
                 mMotor.Card_Info.Card_ID = (byte)CardId;
                 // The result of OpenCard is returned as it is, but the link is still marked
@@ -261,8 +262,9 @@ namespace talmeNix.priveNex.DLL
             }
             finally
             {
-                // Runs on every path, so Send gets attached even when the read fails; this can
-                // attach it a second time to an object that already has it.
+                // Runs on every path, so Send gets attached even when the read fails, and only
+                // once to an object that already has it.
+                Motor_Para.SendEvent -= Send;
                 Motor_Para.SendEvent += Send;
                 // 释放资源
                 if (sr != null)
