@@ -112,8 +112,12 @@ namespace ComLib.DLL
                 return Res;
             }
 
+            /// <summary>
+            /// Closes the link; it counts as not initialised until the next InitPort.
+            /// </summary>
             public ComResult UnInitPort()
             {
+                Com.Parm.Flag.InitSuccessFlag = false;
                 if (Sock != null)
                 {
                     Sock.Close();
