@@ -12,14 +12,14 @@ namespace talmeNix.Tests
     /// <summary>
     /// j1MCDLL as a caller joins it, against stand-in zalreDex cards 0 and 3.
     /// </summary>
-    public class ZalreDexLinkTests : IDisposable
+    public abstract class ZalreDexLink : IDisposable
     {
         protected readonly CardServer Server = new CardServer(0, new byte[0], new byte[] { 0, 3 }) { Log = null };
         protected readonly j1MCDLL Dll = new j1MCDLL();
         protected j1MotionCls M { get { return Dll.mMotor; } }
         protected ZalreDexCard Card { get { return Server.ZalreDexCards[0]; } }
 
-        public ZalreDexLinkTests()
+        protected ZalreDexLink()
         {
             Dll.mCom.Parm.DataParm.RemotePort = Server.Port;
             Assert.True(Dll.Init().State);
@@ -38,6 +38,10 @@ namespace talmeNix.Tests
             Assert.Equal((int)Code, Res.ErrorId);
         }
 
+    }
+
+    public class ZalreDexLinkTests : ZalreDexLink
+    {
         [Fact]
         public void SearchCards_FindsExactlyTheCardsOnlyAfterInit()
         {

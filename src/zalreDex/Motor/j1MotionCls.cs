@@ -2124,7 +2124,7 @@ namespace talmeNix.zalreDex.Motor
                     int i = 0;
                     byte[] Txdbuf = new byte[1000];
                     Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0000;
+                    Txdbuf[i++] = 0x0001;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2914,7 +2914,7 @@ namespace talmeNix.zalreDex.Motor
                     int i = 0;
                     byte[] Txdbuf = new byte[1000];
                     Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0012;
+                    Txdbuf[i++] = 0x0014;
                     Txdbuf[i++] = (byte)DACId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
