@@ -243,9 +243,9 @@ namespace CardStandIn
         {
             switch (F[1])
             {
-                case 0: A.Add(F[2]); A.Add(Outputs[F[2]]); break;
+                case 0:
                 case 1: A.Add(F[2]); A.Add(Outputs[F[2]]); break;
-                case 2: Pack(Outputs, A); break;
+                case 2:
                 case 3: Pack(Outputs, A); break;
                 case 4: MotorIO(A); break;
                 case 5: Pack(Outputs, A); Pack(Outputs, A); MotorIO(A); break;
