@@ -69,7 +69,6 @@ namespace ComLib.DLL
 
         internal EnumCls.ComLibSourceEnum Source;
         internal ReciveCallBack ReciveEvent;
-        internal StateCallBack StateEvent;
 
         public ComDLL()
         {
@@ -80,7 +79,6 @@ namespace ComLib.DLL
         {
             this.Source = Source;
             this.ReciveEvent = ReciveEvent;
-            this.StateEvent = StateEvent;
         }
 
         public class MethodCls
