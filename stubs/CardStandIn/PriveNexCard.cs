@@ -29,7 +29,7 @@ namespace CardStandIn
         public int JogState = 0, JogRank = 0, JogMask = 0, JogDirMask = 0;
         public byte[] TrigSettings = new byte[5];
         public bool TrigEnable = false;
-        public int TrigCurID = 0;
+        public int TrigCurID { get { return TrigReached.Count(r => r); } }
         public bool[] TrigReached = new bool[0];
 
         public PriveNexCard(byte Id)
@@ -288,7 +288,6 @@ namespace CardStandIn
             if (F[1] == 0)
             {
                 TrigSettings = Wire.Slice(F, 2, 5 + 4 * Math.Min((int)F[6], 20));
-                TrigCurID = 0;
                 TrigReached = new bool[(TrigSettings.Length - 5) / 4];
                 Done = "trigger settings stored";
             }
@@ -318,7 +317,6 @@ namespace CardStandIn
                 int P = Wire.I32(TrigSettings, 5 + 4 * i);
                 if (P >= Math.Min(From, To) && P <= Math.Max(From, To)) TrigReached[i] = true;
             }
-            TrigCurID = TrigReached.Count(r => r);
         }
     }
 }
