@@ -89,11 +89,8 @@ namespace talmeNix.priveNex.Motor
         CMD_Get_Encode_Pos_Int24 = 4,
         CMD_Get_Encode_Pos_Int32 = 5,
 
-        /// <summary>
-        /// Pulse and encoder clear both have the value 0, so they send the same code.
-        /// </summary>
         CMD_Clear_Pluse_Pos = 0,
-        CMD_Clear_Encode_Pos = 0,
+        CMD_Clear_Encode_Pos = 1,
         CMD_Clear_Pluse_And_Encode_Pos = 2,
 
         CMD_PCB_Board_SetConfig = 0,
