@@ -1976,6 +1976,8 @@ namespace talmeNix.priveNex.Motor
                     NP_ARM[i] = 0;
                     OD_ARM[i] = 0;
                     INP_OT_ARM[i] = 0;
+                    Home_Sign_OT_ARM[i] = 0;
+                    Home_Index_OT_ARM[i] = 0;
                 }
                 SFS_ARM = 0;
                 ContentList.Clear();
