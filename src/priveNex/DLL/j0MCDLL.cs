@@ -207,6 +207,8 @@ namespace talmeNix.priveNex.DLL
             }
             finally
             {
+                Motor_Para.SendEvent -= Send;
+                Motor_Para.SendEvent += Send;
                 // 释放资源
                 if (sw != null)
                 {
