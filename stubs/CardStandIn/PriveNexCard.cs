@@ -23,6 +23,10 @@ namespace CardStandIn
         /// </summary>
         public byte[] Alarm = new byte[11];
         public Dictionary<string, byte[]> Groups = new Dictionary<string, byte[]>();
+        /// <summary>
+        /// Each axis's speed rate, which group 6 (all axes) and group 7 (one axis) both read and write.
+        /// </summary>
+        public byte[] SpeedRate = new byte[Axes];
         public int SaveCount = 0;
         public int TrigMode = -1, TrigDelay = 0;
         public byte[] PulseOutputs = new byte[IOs];
@@ -129,7 +133,11 @@ namespace CardStandIn
                     Done = string.Format("jog state {0}, rank {1}, axes 0x{2:X}, dirs 0x{3:X}", JogState, JogRank, JogMask, JogDirMask);
                     return null;
                 case 6:
-                    Groups[Key(F)] = Wire.Slice(F, F[1] == 1 ? 4 : 3, F.Length);
+                    byte[] Data = Wire.Slice(F, F[1] == 1 ? 4 : 3, F.Length);
+                    if (F[1] == 6 || F[1] == 7)
+                        Array.Copy(Data, 0, SpeedRate, F[1] == 6 ? 0 : F[2], Math.Min(Data.Length, F[1] == 6 ? MotorNums : 1));
+                    else
+                        Groups[Key(F)] = Data;
                     Done = "group " + F[1] + " set";
                     return A.ToArray();
                 case 12:
@@ -171,9 +179,11 @@ namespace CardStandIn
 
         private byte[] Group(string Key)
         {
+            if (Key == "6") return Wire.Slice(SpeedRate, 0, MotorNums);
+            if (Key.StartsWith("7/")) return new[] { SpeedRate[int.Parse(Key.Substring(2))] };
             if (Groups.ContainsKey(Key)) return Groups[Key];
             int Type = int.Parse(Key.Split('/')[0]);
-            return new byte[Type == 6 ? MotorNums : Type < GroupLength.Length ? GroupLength[Type] : 0];
+            return new byte[Type < GroupLength.Length ? GroupLength[Type] : 0];
         }
 
         private string Move(int Type, int Mask, byte[] F, int At)
