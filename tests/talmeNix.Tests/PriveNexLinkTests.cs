@@ -95,6 +95,7 @@ namespace talmeNix.Tests
 
                 M.MotorList[2].Pos_Para.Max_Pos = 4321;
                 Assert.True(Dll.Motor_Para_Save(File1, M).State);
+                Assert.True(M.Get_CardInfo().State);
                 Loaded = new MotorCls();
                 Loaded.Card_Info.Card_ID = 0;
                 Assert.Equal(1, Dll.Motor_Para_Read(File1, ref Loaded));
@@ -155,6 +156,12 @@ namespace talmeNix.Tests
             Assert.True(M.Get_AxPos(CMDAssi_Enum.CMD_Get_Pluse_Pos_Int32).State);
             Assert.True(M.Get_AxPos(CMDAssi_Enum.CMD_Get_Encode_Pos_Int32).State);
             Assert.Equal(new[] { -300, 0, 0 }, new[] { M.MotorList[0].Pos_Para.Current_Pos, M.MotorList[1].Pos_Para.Current_Pos, M.MotorList[1].Encode_Para.Encode_Pos });
+            Assert.True(M.Set_ClrAxPos(CMDAssi_Enum.CMD_Clear_Encode_Pos, new byte[] { 1 }).State);
+            Assert.True(M.Set_ClrAxPos(CMDAssi_Enum.CMD_Clear_Pluse_Pos, new byte[] { 0, 0, 1 }).State);
+            Assert.True(M.Get_AxPos(CMDAssi_Enum.CMD_Get_Pluse_Pos_Int32).State);
+            Assert.True(M.Get_AxPos(CMDAssi_Enum.CMD_Get_Encode_Pos_Int32).State);
+            Assert.Equal(new[] { -300, 0, 0, 5 }, new[] { M.MotorList[0].Pos_Para.Current_Pos, M.MotorList[0].Encode_Para.Encode_Pos,
+                M.MotorList[2].Pos_Para.Current_Pos, M.MotorList[2].Encode_Para.Encode_Pos });
             Assert.False(M.Set_ClrAxPos(CMDAssi_Enum.CMD_Clear_Pluse_Pos, null).State);
         }
 
@@ -172,9 +179,12 @@ namespace talmeNix.Tests
             Assert.True(M.Set_AxParm(CMDAssi_Enum.CMD_Para_Global_Para, 0).State);
             M.MotorList[2].PT_Speed_Rate = 60;
             Assert.True(M.Set_AxParm(CMDAssi_Enum.CMD_Para_ALL_PT_Speed_Rate, 0).State);
+            M.MotorList[3].PT_Speed_Rate = 70;
+            Assert.True(M.Set_AxParm(CMDAssi_Enum.CMD_Para_1_PT_Speed_Rate, 3).State);
 
             M.MotorList[1] = new MotorCls.Motor_Para_Def();
             M.MotorList[2].PT_Speed_Rate = 0;
+            M.MotorList[3].PT_Speed_Rate = 0;
             M.Overall_Speed_Rate = 0;
             Assert.True(M.Get_AxParm(1).State);
             Assert.Equal(new object[] { 2.5f, 12.5f, 30f, -5, (ushort)3200 },
@@ -183,7 +193,7 @@ namespace talmeNix.Tests
             Assert.True(M.Get_AxParm(CMDAssi_Enum.CMD_Para_Global_Para, 3).State);
             Assert.Equal(80, M.Overall_Speed_Rate);
             Assert.True(M.Get_AxParm(CMDAssi_Enum.CMD_Para_ALL_PT_Speed_Rate, 0).State);
-            Assert.Equal(60, M.MotorList[2].PT_Speed_Rate);
+            Assert.Equal(new byte[] { 60, 70 }, new[] { M.MotorList[2].PT_Speed_Rate, M.MotorList[3].PT_Speed_Rate });
 
             Assert.True(M.WriteParm().State);
             Assert.Equal(1, Card.SaveCount);
@@ -289,8 +299,13 @@ namespace talmeNix.Tests
 
             Move(-150);
             Assert.Equal(1, M.Alarm_Para.NP_ARM[0]);
+            // Bits 61 and 71: axis 1's homing time-outs.
+            Card.Alarm[7] |= 0x20;
+            Card.Alarm[8] |= 0x80;
             Move(0);
-            Assert.Equal(new[] { "轴1负限位" }, MotorCls.Get_Alarm_Info_List(M.Alarm_Para));
+            Assert.Equal(new[] { "轴1负限位", "轴1回零超时,找不到机械零点", "轴1回零超时,找不到电机零点" }, MotorCls.Get_Alarm_Info_List(M.Alarm_Para));
+            Assert.True(M.ClearAlarm().State);
+            Assert.Empty(MotorCls.Get_Alarm_Info_List(M.Alarm_Para));
         }
 
         private static void MCResult_Is(talmeNix.Common.MCResult Res, string Text)
