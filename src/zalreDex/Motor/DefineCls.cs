@@ -345,10 +345,6 @@ namespace talmeNix.zalreDex.Motor
             MCStopReasonEnum_PLimitStopSD,
             MCStopReasonEnum_MLimitStopSD,
 
-            /// <summary>
-            /// LtcStopIM has no case in CvtStopReasonEnumToStr, so it converts to the "undefined"
-            /// text.
-            /// </summary>
             MCStopReasonEnum_LtcStopIM,
             MCStopReasonEnum_SWPLimitStopIM,
             MCStopReasonEnum_SWMLimitStopIM,
@@ -379,6 +375,7 @@ namespace talmeNix.zalreDex.Motor
                 case (UInt16)StopReasonEnum.MCStopReasonEnum_PLimitStopSD: return "正限位减速停止";
                 case (UInt16)StopReasonEnum.MCStopReasonEnum_MLimitStopSD: return "负限位减速停止";
 
+                case (UInt16)StopReasonEnum.MCStopReasonEnum_LtcStopIM: return "锁存立即停止";
                 case (UInt16)StopReasonEnum.MCStopReasonEnum_SWPLimitStopIM: return "正软限位立即停止";
                 case (UInt16)StopReasonEnum.MCStopReasonEnum_SWMLimitStopIM: return "负软限位立即停止";
                 case (UInt16)StopReasonEnum.MCStopReasonEnum_SWPLimitStopSD: return "正软限位减速停止";
