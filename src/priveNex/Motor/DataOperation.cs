@@ -1259,7 +1259,7 @@ namespace talmeNix.priveNex.Motor
                     if (flag == false)
                     {
                         //不需要判断序号
-                        if (SelRowID < 0 && PAPId == null||CircleNums<1)
+                        if (SelRowID < 0 && PAPId == null || SelRowID >= 0 && CircleNums < 1)
                         {
                             break;
                         }
@@ -1329,7 +1329,7 @@ namespace talmeNix.priveNex.Motor
                     if (flag == false)
                     {
                         //不需要判断序号
-                        if (SelRowID < 0 && PAPId == null || CircleNums < 1)
+                        if (SelRowID < 0 && PAPId == null || SelRowID >= 0 && CircleNums < 1)
                         {
                             break;
                         }
