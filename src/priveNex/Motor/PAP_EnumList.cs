@@ -131,10 +131,8 @@ namespace talmeNix.priveNex.Motor
             AxisNameEnumList.Add(new PAP_Enum_Def("Z8", 7, "Z8轴"));
             AxisNameEnumList.Add(new PAP_Enum_Def("Z9", 8, "Z9轴"));
             AxisNameEnumList.Add(new PAP_Enum_Def("Z10", 9, "Z10轴"));
-            // Z11 and Z12, and likewise R11 and R12 below, carry the Note text of Z10 and R10.
-            // GetNote cannot be used to tell these axes apart; use GetName instead.
-            AxisNameEnumList.Add(new PAP_Enum_Def("Z11", 10, "Z10轴"));
-            AxisNameEnumList.Add(new PAP_Enum_Def("Z12", 11, "Z10轴"));
+            AxisNameEnumList.Add(new PAP_Enum_Def("Z11", 10, "Z11轴"));
+            AxisNameEnumList.Add(new PAP_Enum_Def("Z12", 11, "Z12轴"));
 
             AxisNameEnumList.Add(new PAP_Enum_Def("R1", 12, "R1轴"));
             AxisNameEnumList.Add(new PAP_Enum_Def("R2", 13, "R2轴"));
@@ -146,8 +144,8 @@ namespace talmeNix.priveNex.Motor
             AxisNameEnumList.Add(new PAP_Enum_Def("R8", 19, "R8轴"));
             AxisNameEnumList.Add(new PAP_Enum_Def("R9", 20, "R9轴"));
             AxisNameEnumList.Add(new PAP_Enum_Def("R10", 21, "R10轴"));
-            AxisNameEnumList.Add(new PAP_Enum_Def("R11", 22, "R10轴"));
-            AxisNameEnumList.Add(new PAP_Enum_Def("R12", 23, "R10轴"));
+            AxisNameEnumList.Add(new PAP_Enum_Def("R11", 22, "R11轴"));
+            AxisNameEnumList.Add(new PAP_Enum_Def("R12", 23, "R12轴"));
 
             AxisNameEnumList.Add(new PAP_Enum_Def("X", 24, "X轴"));
             AxisNameEnumList.Add(new PAP_Enum_Def("Y", 25, "Y轴"));
@@ -190,30 +188,28 @@ namespace talmeNix.priveNex.Motor
             // OutputIOEnumList, so inputs and outputs together form one range with no code used
             // twice across the two lists.
             InputIOEnumList.Clear();
-            // Codes 0 and 1 carry the same name, and the same pattern repeats in each four-code
-            // axis group. GetID by name therefore always returns the first code of such a pair.
             InputIOEnumList.Add(new PAP_Enum_Def("X轴回零(IN)", 0, "X轴回零(IN)"));
-            InputIOEnumList.Add(new PAP_Enum_Def("X轴回零(IN)", 1, "X轴回零(IN)"));
+            InputIOEnumList.Add(new PAP_Enum_Def("X轴正限位(IN)", 1, "X轴正限位(IN)"));
             InputIOEnumList.Add(new PAP_Enum_Def("X轴负限位IN)", 2, "X轴负限位IN)"));
             InputIOEnumList.Add(new PAP_Enum_Def("X轴伺服报警(IN)", 3, "X轴伺服报警(IN)"));
 
             InputIOEnumList.Add(new PAP_Enum_Def("Y轴回零(IN)", 4, "Y轴回零(IN)"));
-            InputIOEnumList.Add(new PAP_Enum_Def("Y轴回零(IN)", 5, "Y轴回零(IN)"));
+            InputIOEnumList.Add(new PAP_Enum_Def("Y轴正限位(IN)", 5, "Y轴正限位(IN)"));
             InputIOEnumList.Add(new PAP_Enum_Def("Y轴负限位IN)", 6, "Y轴负限位IN)"));
             InputIOEnumList.Add(new PAP_Enum_Def("Y轴伺服报警(IN)", 7, "Y轴伺服报警(IN)"));
 
             InputIOEnumList.Add(new PAP_Enum_Def("DX1轴回零(IN)", 8, "DX1轴回零(IN)"));
-            InputIOEnumList.Add(new PAP_Enum_Def("DX1轴回零(IN)", 9, "DX1轴回零(IN)"));
+            InputIOEnumList.Add(new PAP_Enum_Def("DX1轴正限位(IN)", 9, "DX1轴正限位(IN)"));
             InputIOEnumList.Add(new PAP_Enum_Def("DX1轴负限位IN)", 10, "DX1轴负限位IN)"));
             InputIOEnumList.Add(new PAP_Enum_Def("DX1轴伺服报警(IN)", 11, "DX1轴伺服报警(IN)"));
 
             InputIOEnumList.Add(new PAP_Enum_Def("DX2轴回零(IN)", 12, "DX2轴回零(IN)"));
-            InputIOEnumList.Add(new PAP_Enum_Def("DX2轴回零(IN)", 13, "DX2轴回零(IN)"));
+            InputIOEnumList.Add(new PAP_Enum_Def("DX2轴正限位(IN)", 13, "DX2轴正限位(IN)"));
             InputIOEnumList.Add(new PAP_Enum_Def("DX2轴负限位IN)", 14, "DX2轴负限位IN)"));
             InputIOEnumList.Add(new PAP_Enum_Def("DX2轴伺服报警(IN)", 15, "DX2轴伺服报警(IN)"));
 
             InputIOEnumList.Add(new PAP_Enum_Def("DX轴回零(IN)", 16, "DX轴回零(IN)"));
-            InputIOEnumList.Add(new PAP_Enum_Def("DX轴回零(IN)", 17, "DX轴回零(IN)"));
+            InputIOEnumList.Add(new PAP_Enum_Def("DX轴正限位(IN)", 17, "DX轴正限位(IN)"));
             InputIOEnumList.Add(new PAP_Enum_Def("DX轴负限位IN)", 18, "DX轴负限位IN)"));
             InputIOEnumList.Add(new PAP_Enum_Def("DX轴伺服报警(IN)", 19, "DX轴伺服报警(IN)"));
 
@@ -468,24 +464,20 @@ namespace talmeNix.priveNex.Motor
             FeatureOutputEnumEnumList.Add(new PAP_Enum_Def("定位", 3, "定位"));
             FeatureOutputEnumEnumList.Add(new PAP_Enum_Def("外形", 4, "外形"));
 
-            // Both entries use code 0. GetName and GetNote with 0 always give "模板", and GetID
-            // returns 0 for either name.
             FeatureRecognitionEnumList.Clear();
             FeatureRecognitionEnumList.Add(new PAP_Enum_Def("模板", 0, "模板"));
-            FeatureRecognitionEnumList.Add(new PAP_Enum_Def("轮廓", 0, "轮廓"));
+            FeatureRecognitionEnumList.Add(new PAP_Enum_Def("轮廓", 1, "轮廓"));
 
 
             ImageFormatEnumList.Clear();
             ImageFormatEnumList.Add(new PAP_Enum_Def("Bitmap位图", 0, "Bitmap位图"));
             ImageFormatEnumList.Add(new PAP_Enum_Def("Halcon图片", 1, "Halcon图片"));
 
-            // All four entries share one name. GetID by that name therefore always returns 0, so
-            // these entries can only be told apart by code.
             RoiColorEnumList.Clear();
             RoiColorEnumList.Add(new PAP_Enum_Def("绿色", 0, "绿色"));
-            RoiColorEnumList.Add(new PAP_Enum_Def("绿色", 1, "绿色"));
-            RoiColorEnumList.Add(new PAP_Enum_Def("绿色", 2, "绿色"));
-            RoiColorEnumList.Add(new PAP_Enum_Def("绿色", 3, "绿色"));
+            RoiColorEnumList.Add(new PAP_Enum_Def("红色", 1, "红色"));
+            RoiColorEnumList.Add(new PAP_Enum_Def("黄色", 2, "黄色"));
+            RoiColorEnumList.Add(new PAP_Enum_Def("蓝色", 3, "蓝色"));
             
             RoiOperationTypeEnumList.Clear();
             RoiOperationTypeEnumList.Add(new PAP_Enum_Def("差减", 0, "差减"));
@@ -506,12 +498,11 @@ namespace talmeNix.priveNex.Motor
             PAPModeEnumList.Add(new PAP_Enum_Def("双模组双PCB", 1, "双模组双PCB"));
 
             // Code 0 is the base parameters. Codes 1 to 8 stand for angles in 45-degree steps, so
-            // angle = (code - 1) × 45, for example code 4 gives 135 degrees. The Note for code 2
-            // reads "0度", so GetNote and GetName differ for that code.
+            // angle = (code - 1) × 45, for example code 4 gives 135 degrees.
             HeadCmpTypeEnumList.Clear();
             HeadCmpTypeEnumList.Add(new PAP_Enum_Def("基础参数", 0, "基础参数"));
             HeadCmpTypeEnumList.Add(new PAP_Enum_Def("0度", 1, "0度"));
-            HeadCmpTypeEnumList.Add(new PAP_Enum_Def("45度", 2, "0度"));
+            HeadCmpTypeEnumList.Add(new PAP_Enum_Def("45度", 2, "45度"));
             HeadCmpTypeEnumList.Add(new PAP_Enum_Def("90度", 3, "90度"));
             HeadCmpTypeEnumList.Add(new PAP_Enum_Def("135度", 4, "135度"));
             HeadCmpTypeEnumList.Add(new PAP_Enum_Def("180度", 5, "180度"));
@@ -530,11 +521,9 @@ namespace talmeNix.priveNex.Motor
             CameraTypeEnumList.Add(new PAP_Enum_Def("迈特威相机", 1, "迈特威相机"));
 
 
-            // Both formats share code 0, so a code lookup cannot tell the CSV entry apart from the
-            // text entry.
             HJFileCvtEnumList.Clear();
             HJFileCvtEnumList.Add(new PAP_Enum_Def("文本格式", 0, "文本格式"));
-            HJFileCvtEnumList.Add(new PAP_Enum_Def("CSV文件", 0, "CSV文件"));
+            HJFileCvtEnumList.Add(new PAP_Enum_Def("CSV文件", 1, "CSV文件"));
 
             // The Name here is the split pattern itself. The first entry is the regex \s+ (the C#
             // literal holds one backslash). The second is a real tab character, so passing the
@@ -587,8 +576,8 @@ namespace talmeNix.priveNex.Motor
         }
         /// <summary>
         /// Returns the Note of the first entry whose ID equals the given code, scanning in
-        /// insertion order, and throws when nothing matches. Where two entries share an ID, such as
-        /// both entries in HJFileCvtEnumList with code 0, the later entry's Note is never returned.
+        /// insertion order, and throws when nothing matches. Where two entries share an ID, the
+        /// later entry's Note is never returned.
         /// </summary>
         public static string GetNote( List<PAP_Enum_Def> List, int ID)
         {
@@ -603,8 +592,7 @@ namespace talmeNix.priveNex.Motor
         /// <summary>
         /// Reverse lookup from display Name to code. The comparison is C# string equality: ordinal
         /// and case-sensitive, with no trimming, so "z1" does not find "Z1". A null Name matches
-        /// nothing and throws. When a name appears twice, the first entry wins. For example,
-        /// "X轴回零(IN)" gives 0, never 1, and "绿色" in RoiColorEnumList gives 0.
+        /// nothing and throws. When a name appears twice, the first entry wins.
         /// </summary>
         public static byte GetID(List<PAP_Enum_Def> List, string Name)
         {
