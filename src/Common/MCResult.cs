@@ -17,9 +17,9 @@ namespace talmeNix.Common
             mRes.ErrorId = this.ErrorId;
             mRes.Message = this.Message;
             mRes.Exception = this.Exception;
-            // Data and ErrAxisIdList are not deep-copied, and ErrAxisIdList is left empty in the
-            // clone.
+            // Data and ErrAxisIdList are not deep-copied: the clone shares them with the original.
             mRes.Data = this.Data;
+            mRes.ErrAxisIdList = this.ErrAxisIdList;
 
             return mRes;
         }
