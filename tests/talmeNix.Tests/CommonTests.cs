@@ -76,8 +76,10 @@ namespace talmeNix.Tests
             MCResult ex = MCResult.ExceptionERROR("boom");
             Assert.Equal("(99999)异常退出--boom", ex.Message);
             Assert.Equal("(99999)异常退出", MCResult.ExceptionERROR("").Message);
+            ex.ErrAxisIdList.Add(3);
             MCResult c = ex.Clone();
             Assert.Equal(new object[] { false, 99999, ex.Message, "boom" }, new object[] { c.State, c.ErrorId, c.Message, c.Exception });
+            Assert.Equal(new[] { 3 }, c.ErrAxisIdList);
         }
     }
 }

@@ -135,10 +135,10 @@ namespace talmeNix.Tests
             DataOperation.FormOperate_DGV_Previous_Line(DGV, 1, 0, 4);
             Assert.Equal(4, Row(DGV));
 
-            DataOperation.FormOperate_DGV_Next_Line(DGV, 1, -1, 1, "A", 2);
+            DataOperation.FormOperate_DGV_Next_Line(DGV, 1, PAPId: "A", PAPId_Cols_ID: 2);
             Assert.Equal(6, Row(DGV));
-            DataOperation.FormOperate_DGV_Previous_Line(DGV, 1, -1, 1, "B", 2);
-            Assert.Equal(5, Row(DGV));
+            DataOperation.FormOperate_DGV_Previous_Line(DGV, 1, PAPId: "A", PAPId_Cols_ID: 2);
+            Assert.Equal(4, Row(DGV));
 
             DataOperation.FormOperate_DGV_Next_Line(DGV, 1, 2, 3, "A", 2);
             Assert.Equal(8, Row(DGV));

@@ -108,10 +108,17 @@ namespace talmeNix.Tests
         }
 
         [Fact]
-        public void PAP_EnumList_FirstMatchWinsAndMissesThrow()
+        public void PAP_EnumList_EntriesMatchTheirEnumsAndMissesThrow()
         {
             new PAP_EnumList();
-            Assert.Equal(0, PAP_EnumList.GetID(PAP_EnumList.InputIOEnumList, "X轴回零(IN)"));
+            Assert.Equal(new[] { "X轴正限位(IN)", "红色", "CSV文件", "Z11轴", "45度" }, new[] {
+                PAP_EnumList.GetName(PAP_EnumList.InputIOEnumList, (int)InputIOEnum.XPS),
+                PAP_EnumList.GetName(PAP_EnumList.RoiColorEnumList, (int)RoiColorEnum.Red),
+                PAP_EnumList.GetName(PAP_EnumList.HJFileCvtEnumList, (int)HJFileCvtEnum.CSV),
+                PAP_EnumList.GetNote(PAP_EnumList.AxisNameEnumList, (int)AxisNameEnum.Z11),
+                PAP_EnumList.GetNote(PAP_EnumList.HeadCmpTypeEnumList, 2) });
+            Assert.Equal((int)InputIOEnum.YPS, PAP_EnumList.GetID(PAP_EnumList.InputIOEnumList, "Y轴正限位(IN)"));
+            Assert.Equal((int)FeatureRecognitionEnum.Contour, PAP_EnumList.GetID(PAP_EnumList.FeatureRecognitionEnumList, "轮廓"));
             Assert.Equal(35, PAP_EnumList.GetAxisID("Z_ALL"));
             Assert.Throws<Exception>(() => PAP_EnumList.GetName(PAP_EnumList.MachineCodeEnumList, 4));
             Assert.Throws<Exception>(() => PAP_EnumList.GetNote(PAP_EnumList.MachineCodeEnumList, 32));
@@ -168,7 +175,7 @@ namespace talmeNix.Tests
             Assert.Equal("轴目标位置小于软限位最小位置", DefineCls.CvtARMEnumToStr((ushort)DefineCls.ARMEnum.Parm_AxPosLessThanMinPos));
             Assert.Equal("ARMEnum 未定义", DefineCls.CvtARMEnumToStr(9));
             Assert.Equal("命令立即停止", DefineCls.CvtStopReasonEnumToStr((ushort)DefineCls.StopReasonEnum.MCStopReasonEnum_CMDStopIM));
-            Assert.Equal("StopReasonEnum 未定义", DefineCls.CvtStopReasonEnumToStr((ushort)DefineCls.StopReasonEnum.MCStopReasonEnum_LtcStopIM));
+            Assert.Equal("锁存立即停止", DefineCls.CvtStopReasonEnumToStr((ushort)DefineCls.StopReasonEnum.MCStopReasonEnum_LtcStopIM));
             Assert.Equal("回零完成", DefineCls.CvtHomeDoneEnumToStr(1));
             Assert.Equal("HomeDoneEnum 未定义", DefineCls.CvtHomeDoneEnumToStr(7));
         }
