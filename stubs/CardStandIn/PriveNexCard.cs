@@ -135,7 +135,10 @@ namespace CardStandIn
                 case 6:
                     byte[] Data = Wire.Slice(F, F[1] == 1 ? 4 : 3, F.Length);
                     if (F[1] == 6 || F[1] == 7)
-                        Array.Copy(Data, 0, SpeedRate, F[1] == 6 ? 0 : F[2], Math.Min(Data.Length, F[1] == 6 ? MotorNums : 1));
+                    {
+                        ArraySegment<byte> R = Rates(F);
+                        Array.Copy(Data, 0, SpeedRate, R.Offset, Math.Min(Data.Length, R.Count));
+                    }
                     else
                         Groups[Key(F)] = Data;
                     Done = "group " + F[1] + " set";
@@ -143,7 +146,7 @@ namespace CardStandIn
                 case 12:
                     A.AddRange(Wire.Slice(F, 1, F[1] == 1 ? 3 : 2));
                     if (F[1] == 6) A[2] = (byte)MotorNums;
-                    A.AddRange(Group(Key(F)));
+                    A.AddRange(F[1] == 6 || F[1] == 7 ? Rates(F).ToArray() : Group(Key(F)));
                     Done = "group " + F[1] + " read";
                     return A.ToArray();
                 case 15:
@@ -167,11 +170,19 @@ namespace CardStandIn
         }
 
         /// <summary>
-        /// Groups 6, 8 and 10 are the card's; group 1 has one table per index.
+        /// The speed rates that group 6 (every axis) or group 7 (one axis) names.
+        /// </summary>
+        private ArraySegment<byte> Rates(byte[] F)
+        {
+            return F[1] == 6 ? new ArraySegment<byte>(SpeedRate, 0, MotorNums) : new ArraySegment<byte>(SpeedRate, F[2], 1);
+        }
+
+        /// <summary>
+        /// Groups 8 and 10 are the card's; group 1 has one table per index.
         /// </summary>
         private static string Key(byte[] F)
         {
-            if (F[1] == 6 || F[1] == 8 || F[1] == 10) return F[1].ToString();
+            if (F[1] == 8 || F[1] == 10) return F[1].ToString();
             return F[1] + "/" + F[2] + (F[1] == 1 ? "/" + F[3] : "");
         }
 
@@ -179,8 +190,6 @@ namespace CardStandIn
 
         private byte[] Group(string Key)
         {
-            if (Key == "6") return Wire.Slice(SpeedRate, 0, MotorNums);
-            if (Key.StartsWith("7/")) return new[] { SpeedRate[int.Parse(Key.Substring(2))] };
             if (Groups.ContainsKey(Key)) return Groups[Key];
             int Type = int.Parse(Key.Split('/')[0]);
             return new byte[Type < GroupLength.Length ? GroupLength[Type] : 0];
