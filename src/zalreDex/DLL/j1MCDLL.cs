@@ -4,6 +4,7 @@ using talmeNix.Common;
 using talmeNix.zalreDex.Motor;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 
 namespace talmeNix.zalreDex.DLL
 {
@@ -15,9 +16,9 @@ namespace talmeNix.zalreDex.DLL
     {
         /// <summary>
         /// Set by the receive callback and cleared by Send when it finishes, so a reply counts only
-        /// for the send that waits for it.
+        /// for the send that waits for it. Volatile, so the waiting loop reads it anew each time.
         /// </summary>
-        bool RxdFlag = false;
+        volatile bool RxdFlag = false;
 
         public string Version = "j1MCDLL_V0.1-20210711";
 
@@ -44,8 +45,8 @@ namespace talmeNix.zalreDex.DLL
 
         /// <summary>
         /// Sends one frame and, when WaitFlag is set, spins until the receive callback raises
-        /// RxdFlag; no timeout is applied here, so a card that never answers holds the caller in
-        /// the loop.
+        /// RxdFlag, for at most the time the call's tries are given; a card that never answers
+        /// ends in an error.
         /// </summary>
         MCResult Send(byte[] TxdBytes, int Len, int Id, bool WaitFlag, int RetryTimes, int RetryTimeIntevalms)
         {
@@ -64,8 +65,11 @@ namespace talmeNix.zalreDex.DLL
                 if (!mRes1.State)
                     return MCResult.ERROR(mRes1.Message);
 
+                Stopwatch Watch = Stopwatch.StartNew();
                 if (WaitFlag)
-                    while (RxdFlag != true) ;
+                    while (RxdFlag != true)
+                        if (Watch.ElapsedMilliseconds > (RetryTimes + 1) * RetryTimeIntevalms)
+                            return MCResult.ERROR("卡" + Id + "无应答");
 
                 mRes.msTime = mRes1.msTime;
 
