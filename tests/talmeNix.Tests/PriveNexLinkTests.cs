@@ -62,9 +62,13 @@ namespace talmeNix.Tests
         {
             ushort Nums = 0;
             ushort[] Ids = null;
+            Open(1);
             Assert.True(Dll.Init(ref Nums, ref Ids).State);
             Assert.Equal(2, Nums);
             Assert.Equal(new ushort[] { 0, 1 }, Ids);
+            M.Card_Info.Card_ID = 1;
+            Move(10);
+            Assert.Equal(10, Server.PriveNexCards[1].PulsePos[0]);
         }
 
         [Fact]
@@ -92,6 +96,9 @@ namespace talmeNix.Tests
                 MotorCls Loaded = new MotorCls();
                 Assert.Equal(0, Dll.Motor_Para_Read(Missing, ref Loaded));
                 Assert.Equal(0, Dll.Motor_Para_Read(File1, ref Loaded));
+                Assert.Equal(0, Dll.Motor_Para_Read(Missing, ref Dll.mMotor));
+                Move(10);
+                Assert.Equal(10, Server.PriveNexCards[1].PulsePos[0]);
 
                 M.MotorList[2].Pos_Para.Max_Pos = 4321;
                 Assert.True(Dll.Motor_Para_Save(File1, M).State);
