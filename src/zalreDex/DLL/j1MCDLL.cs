@@ -65,11 +65,13 @@ namespace talmeNix.zalreDex.DLL
                 if (!mRes1.State)
                     return MCResult.ERROR(mRes1.Message);
 
-                Stopwatch Watch = Stopwatch.StartNew();
                 if (WaitFlag)
+                {
+                    Stopwatch Watch = Stopwatch.StartNew();
                     while (RxdFlag != true)
                         if (Watch.ElapsedMilliseconds > (RetryTimes + 1) * RetryTimeIntevalms)
                             return MCResult.ERROR("卡" + Id + "无应答");
+                }
 
                 mRes.msTime = mRes1.msTime;
 
