@@ -27,7 +27,7 @@ namespace talmeNix.priveNex.Motor
         /// There are always ten axis slots, whatever the card reports. Loops over axes are bounded
         /// by both Card_Info.Motor_Nums and this length.
         /// </summary>
-        public Motor_Para_Def[] MotorList = new Motor_Para_Def[10];
+        public Motor_Para_Def[] MotorList = new Motor_Para_Def[ConstDefine.DataLength.MotorList_Length];
         public Alarm_Para_Def Alarm_Para = new Alarm_Para_Def();
         public byte Overall_Speed_Rate = 100;
         public byte Home_Sign_Sort = 0;
@@ -38,7 +38,7 @@ namespace talmeNix.priveNex.Motor
         /// Holds the last received frame. Every Update_* decoder reads from here after SendData
         /// returns, so the reply must have been copied in during the send's wait.
         /// </summary>
-        public byte[] RxdBytes = new byte[0x4b0];
+        public byte[] RxdBytes = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
 
         public MotorCls()
         {
@@ -60,7 +60,7 @@ namespace talmeNix.priveNex.Motor
             DataOperation.CopyData_List_u8(RxdBytes, RxdBytes.Length, ref this.RxdBytes);
             // A reply that starts with 0x30 is an alarm frame. Its alarm bits begin at byte 1.
             // AxHome checks the same marker.
-            if (this.RxdBytes[0] == 0x30)
+            if (this.RxdBytes[0] == (byte)CMD_Enum.CMD_Alarm_Info)
             {
                 int StartID = 1;
                 this.Alarm_Para.IsAlarm = 1;
@@ -105,7 +105,7 @@ namespace talmeNix.priveNex.Motor
         {
             if (M.Drive_Mode == 0)
             {
-                return (float)((V / (M.PT1_Motion.D * 3.1415926535897931)) * 60.0);
+                return (float)((V / (M.PT1_Motion.D * Math.PI)) * 60.0);
             }
             return (float)((V / M.PT1_Motion.LeadRange) * 60f);
         }
@@ -118,7 +118,7 @@ namespace talmeNix.priveNex.Motor
         {
             if (M.Drive_Mode == 0)
             {
-                return (float)((RV / 60f) * (M.PT1_Motion.D * 3.1415926535897931));
+                return (float)((RV / 60f) * (M.PT1_Motion.D * Math.PI));
             }
             return (float)((RV / 60f) * M.PT1_Motion.LeadRange);
         }
@@ -167,11 +167,11 @@ namespace talmeNix.priveNex.Motor
 
             Card_Info.Card_ID = Rec_DataList[StartID++];
 
-            for (i = 0; i < 4; i++)
+            for (i = 0; i < ConstDefine.DataLength.Client_ID_List_Length; i++)
             {
                 Card_Info.Client_ID_List[i] = Rec_DataList[StartID++];
             }
-            for (i = 0; i < 4; i++)
+            for (i = 0; i < ConstDefine.DataLength.Server_ID_List_Length; i++)
             {
                 Card_Info.Server_ID_List[i] = Rec_DataList[StartID++];
             }
@@ -179,24 +179,24 @@ namespace talmeNix.priveNex.Motor
             Card_Info.Port_ID = (ushort)(Rec_DataList[StartID++] * 0x100);
             Card_Info.Port_ID += Rec_DataList[StartID++];
 
-            for (i = 0; i < 8; i++)
+            for (i = 0; i < ConstDefine.DataLength.RevisedData_Length; i++)
             {
                 Card_Info.RevisedData[i] = (char)Rec_DataList[StartID++];
             }
-            for (i = 0; i < 15; i++)
+            for (i = 0; i < ConstDefine.DataLength.Version_Length; i++)
             {
                 Card_Info.Version[i] = (char)Rec_DataList[StartID++];
             }
 
-            for (i = 0; i < 3; i++)
+            for (i = 0; i < ConstDefine.DataLength.ChipUniqueID_Length; i++)
             {
                 // Each chip ID word is big-endian. For example, bytes 12 34 56 78 give 0x12345678.
-                Card_Info.ChipUniqueID[i] = (uint)(Rec_DataList[StartID++] << 0x18);
-                Card_Info.ChipUniqueID[i] |= (uint)(Rec_DataList[StartID++] << 0x10);
+                Card_Info.ChipUniqueID[i] = (uint)(Rec_DataList[StartID++] << 24);
+                Card_Info.ChipUniqueID[i] |= (uint)(Rec_DataList[StartID++] << 16);
                 Card_Info.ChipUniqueID[i] |= (uint)(Rec_DataList[StartID++] << 8);
                 Card_Info.ChipUniqueID[i] |= Rec_DataList[StartID++];
             }
-            for (i = 0; i < 12; i++)
+            for (i = 0; i < ConstDefine.DataLength.MachineUniqueID_Length; i++)
             {
                 Card_Info.MachineUniqueID[i] = (byte)(Rec_DataList[StartID++] & 0xff);
             }
@@ -268,7 +268,7 @@ namespace talmeNix.priveNex.Motor
                 // map to HS, PS, NS, RP, Index and ARM, and bit 0 is ignored.
                 case (byte)CMDAssi_Enum.CMD_Read_IO_Motor_IO:
                     ID = 0;
-                    while (ID < 10)
+                    while (ID < IO_Para_Def.MotorIO_MaxNums)
                     {
                         IO_Value = Rec_DataList[StartID++];
                         IO_Value = (byte)(IO_Value << 1);
@@ -390,17 +390,17 @@ namespace talmeNix.priveNex.Motor
             int StartID = Start_ID;
             int i = 0;
 
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.Load, 0xf4240);
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.Tmax, 0xf4240);
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.D, 0xf4240);
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.LeadRange, 0xf4240);
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.PLSperRound, 0x2710);
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.Vo, 0x186a0);
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.Vmax, 0x186a0);
-            for (i = 0; i < 10; i++)
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.Load, ConstDefine.Float_Init32_COE_H);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.Tmax, ConstDefine.Float_Init32_COE_H);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.D, ConstDefine.Float_Init32_COE_H);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.LeadRange, ConstDefine.Float_Init32_COE_H);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.PLSperRound, ConstDefine.Float_Init32_COE_L);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.Vo, ConstDefine.Float_Init32_COE_M);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.Vmax, ConstDefine.Float_Init32_COE_M);
+            for (i = 0; i < ConstDefine.DataLength.VTList_Length; i++)
             {
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.VTList[i].V, 0x186a0);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.VTList[i].T, 0xf4240);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.VTList[i].V, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT1_Motion.VTList[i].T, ConstDefine.Float_Init32_COE_H);
             }
             Start_ID = StartID;
         }
@@ -414,14 +414,14 @@ namespace talmeNix.priveNex.Motor
             int StartID = Start_ID;
             int i = 0;
 
-            for (i = 0; i < 10; i++)
+            for (i = 0; i < ConstDefine.DataLength.VD_Element_Length; i++)
             {
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].V_Para[i].AccTime, 0x2710);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].V_Para[i].DeAccTime, 0x2710);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].V_Para[i].Vo, 0x186a0);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].V_Para[i].Vmax, 0x186a0);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].V_Para[i].Vf, 0x186a0);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].Dis[i], 0xf4240);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].V_Para[i].AccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].V_Para[i].DeAccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].V_Para[i].Vo, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].V_Para[i].Vmax, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].V_Para[i].Vf, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT2_Motion.VDList[ID].Dis[i], ConstDefine.Float_Init32_COE_H);
             }
             Start_ID = StartID;
         }
@@ -430,11 +430,11 @@ namespace talmeNix.priveNex.Motor
         {
             int StartID = Start_ID;
 
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT3_Motion.RT_PT_V.AccTime, 0x2710);
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT3_Motion.RT_PT_V.DeAccTime, 0x2710);
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT3_Motion.RT_PT_V.Vo, 0x186a0);
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT3_Motion.RT_PT_V.Vmax, 0x186a0);
-            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT3_Motion.RT_PT_V.Vf, 0x186a0);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT3_Motion.RT_PT_V.AccTime, ConstDefine.Float_Init32_COE_L);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT3_Motion.RT_PT_V.DeAccTime, ConstDefine.Float_Init32_COE_L);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT3_Motion.RT_PT_V.Vo, ConstDefine.Float_Init32_COE_M);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT3_Motion.RT_PT_V.Vmax, ConstDefine.Float_Init32_COE_M);
+            DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.PT3_Motion.RT_PT_V.Vf, ConstDefine.Float_Init32_COE_M);
             Start_ID = StartID;
         }
 
@@ -443,13 +443,13 @@ namespace talmeNix.priveNex.Motor
             int StartID = Start_ID;
             int i = 0;
 
-            for (i = 0; i < 4; i++)
+            for (i = 0; i < ConstDefine.DataLength.JogVList_Length; i++)
             {
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.JogVList[i].AccTime, 0x2710);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.JogVList[i].DeAccTime, 0x2710);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.JogVList[i].Vo, 0x186a0);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.JogVList[i].Vmax, 0x186a0);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.JogVList[i].Vf, 0x186a0);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.JogVList[i].AccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.JogVList[i].DeAccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.JogVList[i].Vo, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.JogVList[i].Vmax, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.JogVList[i].Vf, ConstDefine.Float_Init32_COE_M);
             }
             Start_ID = StartID;
         }
@@ -459,13 +459,13 @@ namespace talmeNix.priveNex.Motor
             int StartID = Start_ID;
             int i = 0;
 
-            for (i = 0; i < 2; i++)
+            for (i = 0; i < ConstDefine.DataLength.HomeVList_Length; i++)
             {
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.HomeVList[i].AccTime, 0x2710);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.HomeVList[i].DeAccTime, 0x2710);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.HomeVList[i].Vo, 0x186a0);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.HomeVList[i].Vmax, 0x186a0);
-                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.HomeVList[i].Vf, 0x186a0);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.HomeVList[i].AccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.HomeVList[i].DeAccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.HomeVList[i].Vo, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.HomeVList[i].Vmax, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Update_FloatFromInt32(Rec_DataList, ref StartID, ref M.HomeVList[i].Vf, ConstDefine.Float_Init32_COE_M);
             }
             Start_ID = StartID;
         }
@@ -598,67 +598,67 @@ namespace talmeNix.priveNex.Motor
             byte Para_Type = Rec_DataList[StartID++];
             byte Axis_ID = Rec_DataList[StartID++];
             byte ID = 0;
-            if (Para_Type == 1)
+            if (Para_Type == (byte)CMDAssi_Enum.CMD_Para_PT2_Motion)
             {
                 ID = Rec_DataList[StartID++];
             }
 
             // Type 6 uses the axis byte as an axis count, and type 10 is not tied to an axis, so
             // only the other types are range-checked against the ten slots.
-            if (Para_Type != 6 && Para_Type != 10 && Axis_ID >= this.MotorList.Length)
+            if (Para_Type != (byte)CMDAssi_Enum.CMD_Para_ALL_PT_Speed_Rate && Para_Type != (byte)CMDAssi_Enum.CMD_Para_ADJ_Light_Para && Axis_ID >= this.MotorList.Length)
             {
                 return;
             }
             // A table index outside VDList drops the whole reply, leaving all stored values
             // unchanged.
-            if (Para_Type == 1 && ID >= this.MotorList[Axis_ID].PT2_Motion.VDList.Length)
+            if (Para_Type == (byte)CMDAssi_Enum.CMD_Para_PT2_Motion && ID >= this.MotorList[Axis_ID].PT2_Motion.VDList.Length)
             {
                 return;
             }
 
             switch (Para_Type)
             {
-                case 0:
+                case (byte)CMDAssi_Enum.CMD_Para_PT1_Motion:
                     Update_PT1_Motion(Rec_DataList, ref this.MotorList[Axis_ID], ref StartID);
                     break;
 
-                case 1:
+                case (byte)CMDAssi_Enum.CMD_Para_PT2_Motion:
                     Update_PT2_Motion(Rec_DataList, ref this.MotorList[Axis_ID], ID, ref StartID);
                     break;
 
-                case 2:
+                case (byte)CMDAssi_Enum.CMD_Para_PT3_Motion:
                     Update_PT3_Motion(Rec_DataList, ref this.MotorList[Axis_ID], ref StartID);
                     break;
 
-                case 3:
+                case (byte)CMDAssi_Enum.CMD_Para_Jog:
                     Update_Jog_Para(Rec_DataList, ref this.MotorList[Axis_ID], ref StartID);
                     break;
 
-                case 4:
+                case (byte)CMDAssi_Enum.CMD_Para_Home:
                     Update_Home_Para(Rec_DataList, ref this.MotorList[Axis_ID], ref StartID);
                     break;
 
-                case 5:
+                case (byte)CMDAssi_Enum.CMD_Para_Default:
                     Update_Default_Para(Rec_DataList, ref this.MotorList[Axis_ID], ref StartID);
                     break;
 
-                case 6:
+                case (byte)CMDAssi_Enum.CMD_Para_ALL_PT_Speed_Rate:
                     Update_All_PT_Speed_Rate(Rec_DataList, Axis_ID, ref StartID);
                     break;
 
-                case 7:
+                case (byte)CMDAssi_Enum.CMD_Para_1_PT_Speed_Rate:
                     Update_1_PT_Speed_Rate(Rec_DataList, ref this.MotorList[Axis_ID], ref StartID);
                     break;
 
-                case 8:
+                case (byte)CMDAssi_Enum.CMD_Para_Global_Para:
                     Update_Global_Para(Rec_DataList, ref this.MotorList[Axis_ID], ref StartID);
                     break;
 
-                case 9:
+                case (byte)CMDAssi_Enum.CMD_Para_Limit_Pos:
                     Update_Limit_Pos(Rec_DataList, ref this.MotorList[Axis_ID], ref StartID);
                     break;
 
-                case 10:
+                case (byte)CMDAssi_Enum.CMD_Para_ADJ_Light_Para:
                     Update_ADJ_Light_Para(Rec_DataList, ref StartID);
                     break;
             }
@@ -676,41 +676,41 @@ namespace talmeNix.priveNex.Motor
             int Byte_ID = 0;
             int Bit_ID = 0;
 
-            for (i = 0; i < 10; i++)
+            for (i = 0; i < ConstDefine.DataLength.Max_Axis_Nums; i++)
             {
-                Byte_ID = StartID + (i / 8);
-                Bit_ID = i % 8;
+                Byte_ID = StartID + ((Alarm_Type_Start_ID.ARM_Type_SERV_ARM + i) / 8);
+                Bit_ID = (Alarm_Type_Start_ID.ARM_Type_SERV_ARM + i) % 8;
                 ARM_Para.SERV_ARM[i] = (byte)((Rec_DataList[Byte_ID] >> Bit_ID) & 1);
 
-                Byte_ID = StartID + ((10 + i) / 8);
-                Bit_ID = (10 + i) % 8;
+                Byte_ID = StartID + ((Alarm_Type_Start_ID.ARM_Type_LP + i) / 8);
+                Bit_ID = (Alarm_Type_Start_ID.ARM_Type_LP + i) % 8;
                 ARM_Para.LP_ARM[i] = (byte)((Rec_DataList[Byte_ID] >> Bit_ID) & 1);
 
-                Byte_ID = StartID + ((20 + i) / 8);
-                Bit_ID = (20 + i) % 8;
+                Byte_ID = StartID + ((Alarm_Type_Start_ID.ARM_Type_NP + i) / 8);
+                Bit_ID = (Alarm_Type_Start_ID.ARM_Type_NP + i) % 8;
                 ARM_Para.NP_ARM[i] = (byte)((Rec_DataList[Byte_ID] >> Bit_ID) & 1);
 
-                Byte_ID = StartID + ((30 + i) / 8);
-                Bit_ID = (30 + i) % 8;
+                Byte_ID = StartID + ((Alarm_Type_Start_ID.ARM_Type_OD + i) / 8);
+                Bit_ID = (Alarm_Type_Start_ID.ARM_Type_OD + i) % 8;
                 ARM_Para.OD_ARM[i] = (byte)((Rec_DataList[Byte_ID] >> Bit_ID) & 1);
 
-                Byte_ID = StartID + ((40 + i) / 8);
-                Bit_ID = (40 + i) % 8;
+                Byte_ID = StartID + ((Alarm_Type_Start_ID.ARM_Type_INP_OT + i) / 8);
+                Bit_ID = (Alarm_Type_Start_ID.ARM_Type_INP_OT + i) % 8;
                 ARM_Para.INP_OT_ARM[i] = (byte)((Rec_DataList[Byte_ID] >> Bit_ID) & 1);
 
 
-                Byte_ID = StartID + ((61 + i) / 8);
-                Bit_ID = (61 + i) % 8;
+                Byte_ID = StartID + ((Alarm_Type_Start_ID.ARM_Type_Home_Sign_OT + i) / 8);
+                Bit_ID = (Alarm_Type_Start_ID.ARM_Type_Home_Sign_OT + i) % 8;
                 ARM_Para.Home_Sign_OT_ARM[i] = (byte)((Rec_DataList[Byte_ID] >> Bit_ID) & 1);
 
-                Byte_ID = StartID + ((71 + i) / 8);
-                Bit_ID = (71 + i) % 8;
+                Byte_ID = StartID + ((Alarm_Type_Start_ID.ARM_Type_Home_Index_OT + i) / 8);
+                Bit_ID = (Alarm_Type_Start_ID.ARM_Type_Home_Index_OT + i) % 8;
                 ARM_Para.Home_Index_OT_ARM[i] = (byte)((Rec_DataList[Byte_ID] >> Bit_ID) & 1);
             }
 
             // The safety signal is the single bit 51 (0x33), which is byte 6, bit 3.
-            Byte_ID = StartID + 6;
-            Bit_ID = 3;
+            Byte_ID = StartID + Alarm_Type_Start_ID.ARM_Type_SFS / 8;
+            Bit_ID = Alarm_Type_Start_ID.ARM_Type_SFS % 8;
             ARM_Para.SFS_ARM = (byte)((Rec_DataList[Byte_ID] >> Bit_ID) & 1);
 
             // ContentList is rebuilt from the flags each time, so it reflects only this frame.
@@ -725,7 +725,7 @@ namespace talmeNix.priveNex.Motor
         {
             List<string> lst = new List<string>();
 
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < ConstDefine.DataLength.Max_Axis_Nums; i++)
             {
                 if (ARM_Para.SERV_ARM[i] == 1)
                     lst.Add("轴" + (i + 1).ToString() + "伺服报警");
@@ -785,34 +785,34 @@ namespace talmeNix.priveNex.Motor
             int StartID = Start_ID;
             int i = 0;
 
-            for (i = 0; i < 4; i++)
+            for (i = 0; i < ConstDefine.DataLength.Client_ID_List_Length; i++)
             {
                 TXD_DataList[StartID++] = Card_Info.Client_ID_List[i];
             }
-            for (i = 0; i < 4; i++)
+            for (i = 0; i < ConstDefine.DataLength.Server_ID_List_Length; i++)
             {
                 TXD_DataList[StartID++] = Card_Info.Server_ID_List[i];
             }
             TXD_DataList[StartID++] = (byte)((Card_Info.Port_ID >> 8) & 0xff);
             TXD_DataList[StartID++] = (byte)(Card_Info.Port_ID & 0xff);
 
-            for (i = 0; i < 8; i++)
+            for (i = 0; i < ConstDefine.DataLength.RevisedData_Length; i++)
             {
                 TXD_DataList[StartID++] = (byte)Card_Info.RevisedData[i];
             }
-            for (i = 0; i < 15; i++)
+            for (i = 0; i < ConstDefine.DataLength.Version_Length; i++)
             {
                 TXD_DataList[StartID++] = (byte)Card_Info.Version[i];
             }
 
-            for (i = 0; i < 3; i++)
+            for (i = 0; i < ConstDefine.DataLength.ChipUniqueID_Length; i++)
             {
-                TXD_DataList[StartID++] = (byte)((Card_Info.ChipUniqueID[i] >> 0x18) & 0xff);
-                TXD_DataList[StartID++] = (byte)((Card_Info.ChipUniqueID[i] >> 0x10) & 0xff);
+                TXD_DataList[StartID++] = (byte)((Card_Info.ChipUniqueID[i] >> 24) & 0xff);
+                TXD_DataList[StartID++] = (byte)((Card_Info.ChipUniqueID[i] >> 16) & 0xff);
                 TXD_DataList[StartID++] = (byte)((Card_Info.ChipUniqueID[i] >> 8) & 0xff);
                 TXD_DataList[StartID++] = (byte)(Card_Info.ChipUniqueID[i] & 0xff);
             }
-            for (i = 0; i < 12; i++)
+            for (i = 0; i < ConstDefine.DataLength.MachineUniqueID_Length; i++)
             {
                 TXD_DataList[StartID++] = Card_Info.MachineUniqueID[i];
             }
@@ -865,17 +865,17 @@ namespace talmeNix.priveNex.Motor
             int StartID = Start_ID;
             int i = 0;
 
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.Load, 0xf4240);
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.Tmax, 0xf4240);
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.D, 0xf4240);
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.LeadRange, 0xf4240);
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.PLSperRound, 0x2710);
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.Vo, 0x186a0);
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.Vmax, 0x186a0);
-            for (i = 0; i < 10; i++)
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.Load, ConstDefine.Float_Init32_COE_H);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.Tmax, ConstDefine.Float_Init32_COE_H);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.D, ConstDefine.Float_Init32_COE_H);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.LeadRange, ConstDefine.Float_Init32_COE_H);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.PLSperRound, ConstDefine.Float_Init32_COE_L);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.Vo, ConstDefine.Float_Init32_COE_M);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.Vmax, ConstDefine.Float_Init32_COE_M);
+            for (i = 0; i < ConstDefine.DataLength.VTList_Length; i++)
             {
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.VTList[i].V, 0x186a0);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.VTList[i].T, 0xf4240);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.VTList[i].V, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT1_Motion.VTList[i].T, ConstDefine.Float_Init32_COE_H);
             }
             Start_ID = StartID;
         }
@@ -890,14 +890,14 @@ namespace talmeNix.priveNex.Motor
 
             TXD_DataList[StartID++] = ID;
 
-            for (i = 0; i < 10; i++)
+            for (i = 0; i < ConstDefine.DataLength.VD_Element_Length; i++)
             {
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].V_Para[i].AccTime, 0x2710);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].V_Para[i].DeAccTime, 0x2710);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].V_Para[i].Vo, 0x186a0);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].V_Para[i].Vmax, 0x186a0);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].V_Para[i].Vf, 0x186a0);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].Dis[i], 0xf4240);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].V_Para[i].AccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].V_Para[i].DeAccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].V_Para[i].Vo, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].V_Para[i].Vmax, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].V_Para[i].Vf, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT2_Motion.VDList[ID].Dis[i], ConstDefine.Float_Init32_COE_H);
             }
             Start_ID = StartID;
         }
@@ -906,11 +906,11 @@ namespace talmeNix.priveNex.Motor
         {
             int StartID = Start_ID;
 
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT3_Motion.RT_PT_V.AccTime, 0x2710);
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT3_Motion.RT_PT_V.DeAccTime, 0x2710);
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT3_Motion.RT_PT_V.Vo, 0x186a0);
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT3_Motion.RT_PT_V.Vmax, 0x186a0);
-            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT3_Motion.RT_PT_V.Vf, 0x186a0);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT3_Motion.RT_PT_V.AccTime, ConstDefine.Float_Init32_COE_L);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT3_Motion.RT_PT_V.DeAccTime, ConstDefine.Float_Init32_COE_L);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT3_Motion.RT_PT_V.Vo, ConstDefine.Float_Init32_COE_M);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT3_Motion.RT_PT_V.Vmax, ConstDefine.Float_Init32_COE_M);
+            DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.PT3_Motion.RT_PT_V.Vf, ConstDefine.Float_Init32_COE_M);
 
             Start_ID = StartID;
         }
@@ -920,13 +920,13 @@ namespace talmeNix.priveNex.Motor
             int StartID = Start_ID;
             int i = 0;
 
-            for (i = 0; i < 4; i++)
+            for (i = 0; i < ConstDefine.DataLength.JogVList_Length; i++)
             {
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.JogVList[i].AccTime, 0x2710);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.JogVList[i].DeAccTime, 0x2710);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.JogVList[i].Vo, 0x186a0);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.JogVList[i].Vmax, 0x186a0);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.JogVList[i].Vf, 0x186a0);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.JogVList[i].AccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.JogVList[i].DeAccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.JogVList[i].Vo, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.JogVList[i].Vmax, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.JogVList[i].Vf, ConstDefine.Float_Init32_COE_M);
             }
             Start_ID = StartID;
         }
@@ -936,13 +936,13 @@ namespace talmeNix.priveNex.Motor
             int StartID = Start_ID;
             int i = 0;
 
-            for (i = 0; i < 2; i++)
+            for (i = 0; i < ConstDefine.DataLength.HomeVList_Length; i++)
             {
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.HomeVList[i].AccTime, 0x2710);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.HomeVList[i].DeAccTime, 0x2710);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.HomeVList[i].Vo, 0x186a0);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.HomeVList[i].Vmax, 0x186a0);
-                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.HomeVList[i].Vf, 0x186a0);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.HomeVList[i].AccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.HomeVList[i].DeAccTime, ConstDefine.Float_Init32_COE_L);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.HomeVList[i].Vo, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.HomeVList[i].Vmax, ConstDefine.Float_Init32_COE_M);
+                DataOperation.Load_Buf_FloatToInt32(TXD_DataList, ref StartID, M.HomeVList[i].Vf, ConstDefine.Float_Init32_COE_M);
             }
             Start_ID = StartID;
         }
@@ -1061,47 +1061,47 @@ namespace talmeNix.priveNex.Motor
 
             switch (Para_Type)
             {
-                case 0:
+                case (byte)CMDAssi_Enum.CMD_Para_PT1_Motion:
                     Read_PT1_Motion(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
-                case 1:
+                case (byte)CMDAssi_Enum.CMD_Para_PT2_Motion:
                     Read_PT2_Motion(TXD_DataList, this.MotorList[Axis_ID], ID, ref Start_ID);
                     break;
 
-                case 2:
+                case (byte)CMDAssi_Enum.CMD_Para_PT3_Motion:
                     Read_PT3_Motion(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
-                case 3:
+                case (byte)CMDAssi_Enum.CMD_Para_Jog:
                     Read_Jog_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
-                case 4:
+                case (byte)CMDAssi_Enum.CMD_Para_Home:
                     Read_Home_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
-                case 5:
+                case (byte)CMDAssi_Enum.CMD_Para_Default:
                     Read_Default_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
-                case 6:
+                case (byte)CMDAssi_Enum.CMD_Para_ALL_PT_Speed_Rate:
                     Read_All_PT_Speed_Rate(TXD_DataList, this.Card_Info.Motor_Nums, ref Start_ID);
                     break;
 
-                case 7:
+                case (byte)CMDAssi_Enum.CMD_Para_1_PT_Speed_Rate:
                     Read_1_PT_Speed_Rate(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
-                case 8:
+                case (byte)CMDAssi_Enum.CMD_Para_Global_Para:
                     Read_Global_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
-                case 9:
+                case (byte)CMDAssi_Enum.CMD_Para_Limit_Pos:
                     Read_Limit_Pos(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
-                case 10:
+                case (byte)CMDAssi_Enum.CMD_Para_ADJ_Light_Para:
                     Read_ADJ_Light_Para(TXD_DataList, ref Start_ID);
                     break;
 
@@ -1131,8 +1131,8 @@ namespace talmeNix.priveNex.Motor
         public MCResult Set_ResetCard()
         {
             byte Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 0x31;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_RST_Card;
 
             MCResult Result = SendData(TXD_DataList, Tx_Count, false, 0, 0);
 
@@ -1142,8 +1142,8 @@ namespace talmeNix.priveNex.Motor
         public MCResult Get_CardInfo()
         {
             byte Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 1;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Get_Card_Info;
 
             // Waits for a reply, with up to 5 retries 10 ms apart. The card info is updated only
             // on success.
@@ -1157,9 +1157,9 @@ namespace talmeNix.priveNex.Motor
         public MCResult Set_CardInfo()
         {
             int Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
 
-            TXD_DataList[Tx_Count++] = 0x0e;
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Set_Card_Info;
             this.Load_Card_Info_Process(TXD_DataList, this.Card_Info, ref Tx_Count);
 
             return this.SendData(TXD_DataList, Tx_Count, true, 5, 10);
@@ -1168,9 +1168,9 @@ namespace talmeNix.priveNex.Motor
         public MCResult OpenCard()
         {
             int Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
             // The second byte is the open flag.
-            TXD_DataList[Tx_Count++] = 2;
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Open_Card;
             TXD_DataList[Tx_Count++] = 1;
             return this.SendData(TXD_DataList, Tx_Count, true, 1, 10);
         }
@@ -1178,8 +1178,8 @@ namespace talmeNix.priveNex.Motor
         public MCResult Get_AxPos(CMDAssi_Enum Get_Pos_Type)
         {
             byte Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 7;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Get_Pos;
             TXD_DataList[Tx_Count++] = (byte)Get_Pos_Type;
 
             MCResult Result = this.SendData(TXD_DataList, Tx_Count, true, 5, 10);
@@ -1213,8 +1213,8 @@ namespace talmeNix.priveNex.Motor
             }
 
             Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 8;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Clear_Pos;
             TXD_DataList[Tx_Count++] = (byte)Clear_Pos_Type;
             DataOperation.Load_Buf_u16(TXD_DataList, ref Tx_Count, Axis_Ch);
             return this.SendData(TXD_DataList, Tx_Count, true, 5, 10);
@@ -1224,8 +1224,8 @@ namespace talmeNix.priveNex.Motor
         public MCResult ClearAlarm()
         {
             int Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 11;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Clear_Alarm;
 
             MCResult Result = this.SendData(TXD_DataList, Tx_Count, true, 5, 10);
             // Local alarm state is cleared only after the card confirms.
@@ -1240,8 +1240,8 @@ namespace talmeNix.priveNex.Motor
         public MCResult Get_AxParm(CMDAssi_Enum Para_Type, byte Axis_ID, byte ID = 0)
         {
             byte Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 12;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Read_Para;
             TXD_DataList[Tx_Count++] = (byte)Para_Type;
             TXD_DataList[Tx_Count++] = Axis_ID;
 
@@ -1265,7 +1265,7 @@ namespace talmeNix.priveNex.Motor
             MCResult Result = Get_AxParm(CMDAssi_Enum.CMD_Para_PT1_Motion, Axis_ID, 0);
             if (!Result.State) return Result;
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < ConstDefine.DataLength.VDList_Length; i++)
             {
                 Result = Get_AxParm(CMDAssi_Enum.CMD_Para_PT2_Motion, Axis_ID, (byte)i);
                 if (!Result.State)
@@ -1293,8 +1293,8 @@ namespace talmeNix.priveNex.Motor
         public MCResult Set_AxParm(CMDAssi_Enum Para_Type, byte Axis_ID, byte ID = 0)
         {
             int Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 6;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Set_Para;
             TXD_DataList[Tx_Count++] = (byte)Para_Type;
             TXD_DataList[Tx_Count++] = Axis_ID;
 
@@ -1314,7 +1314,7 @@ namespace talmeNix.priveNex.Motor
             Result = Set_AxParm(CMDAssi_Enum.CMD_Para_PT1_Motion, Axis_ID, 0);
             if (!Result.State) return Result;
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < ConstDefine.DataLength.VDList_Length; i++)
             {
                 Result = Set_AxParm(CMDAssi_Enum.CMD_Para_PT2_Motion, Axis_ID, (byte)i);
                 if (!Result.State) return Result;
@@ -1337,8 +1337,8 @@ namespace talmeNix.priveNex.Motor
         public MCResult WriteParm()
         {
             byte Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 13;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Save_Para;
             // Longer waits (2 retries, 4 s apart) than the other commands.
             return this.SendData(TXD_DataList, Tx_Count, true, 2, 4000);
         }
@@ -1349,8 +1349,8 @@ namespace talmeNix.priveNex.Motor
             // For card ID 0, the type is always replaced with the all-IO read, and the reply is
             // decoded with that type.
             if (this.Card_Info.Card_ID == 0) Read_Type = CMDAssi_Enum.CMD_Read_IO_ALL_IO;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 3;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Read_IO;
             TXD_DataList[Tx_Count++] = (byte)Read_Type;
             if ((Read_Type == CMDAssi_Enum.CMD_Read_IO_1Point_InputIO) || (Read_Type == CMDAssi_Enum.CMD_Read_IO_1Point_OutputIO))
             {
@@ -1376,9 +1376,9 @@ namespace talmeNix.priveNex.Motor
             for (int i = 0; i < OutputIOList.Length; i++)
                 this.IO_Para.OutputIO_State[i] = OutputIOList[i];
 
-            byte[] TXD_DataList = new byte[0x4b0];
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
 
-            TXD_DataList[Tx_Count++] = 4;
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Set_IO;
             TXD_DataList[Tx_Count++] = (byte)Set_Type;
             if (Set_Type == CMDAssi_Enum.CMD_Read_IO_1Point_InputIO)
             {
@@ -1396,9 +1396,9 @@ namespace talmeNix.priveNex.Motor
         public MCResult Set_IOTrigMode(TrigModeEnum Set_Pluse_Type, byte Delayms_Count = 5)
         {
             int Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
 
-            TXD_DataList[Tx_Count++] = 16;
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Set_IO_Pluse;
             TXD_DataList[Tx_Count++] = (byte)Set_Pluse_Type;
             TXD_DataList[Tx_Count++] = Delayms_Count;
             Load_Set_IO_State(TXD_DataList, ref Tx_Count);
@@ -1432,8 +1432,8 @@ namespace talmeNix.priveNex.Motor
             }
 
             Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 5;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Jog;
             TXD_DataList[Tx_Count++] = Jog_Velocity_Rank;
             TXD_DataList[Tx_Count++] = State;
             DataOperation.Load_Buf_u16(TXD_DataList, ref Tx_Count, Axis_Ch);
@@ -1465,8 +1465,8 @@ namespace talmeNix.priveNex.Motor
             }
 
             Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 9;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_PT;
 
             TXD_DataList[Tx_Count++] = RP_EN;
             TXD_DataList[Tx_Count++] = (byte)PT_CMD_Type;
@@ -1520,8 +1520,8 @@ namespace talmeNix.priveNex.Motor
             }
 
             Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 21;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_FastPT;
             TXD_DataList[Tx_Count++] = (byte)PT_CMD_Type;
             DataOperation.Load_Buf_u24(TXD_DataList, ref Tx_Count, (uint)PTMaxTime);
             DataOperation.Load_Buf_u16(TXD_DataList, ref Tx_Count, Axis_Ch);
@@ -1592,8 +1592,8 @@ namespace talmeNix.priveNex.Motor
             }
 
             Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 20;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_MutiCardPT;
 
             TXD_DataList[Tx_Count++] = RP_EN;
             TXD_DataList[Tx_Count++] = (byte)PT_CMD_Type;
@@ -1667,8 +1667,8 @@ namespace talmeNix.priveNex.Motor
             }
 
             Tx_Count = 0;
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 10;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Home;
 
             DataOperation.Load_Buf_u24(TXD_DataList, ref Tx_Count, (uint)HomeMaxTime);
             DataOperation.Load_Buf_u16(TXD_DataList, ref Tx_Count, Axis_Ch);
@@ -1677,7 +1677,7 @@ namespace talmeNix.priveNex.Motor
 
             if (Result.State)
             {
-                if (this.RxdBytes[0] == 0x30)
+                if (this.RxdBytes[0] == (byte)CMD_Enum.CMD_Alarm_Info)
                 {
                     return MCResult.ERROR("报警");
                 }
@@ -1691,8 +1691,8 @@ namespace talmeNix.priveNex.Motor
             int i = 0;
             ushort val = 0;
 
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 15;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Set_Ligth_Value;
 
             for (i = 0; i < this.Card_Info.ADJ_Light_Nums && i < this.Adjust_Light_Para.CH_Duty.Length; i++)
             {
@@ -1712,9 +1712,9 @@ namespace talmeNix.priveNex.Motor
         {
             int Tx_Count = 0;
 
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 19;
-            TXD_DataList[Tx_Count++] = 0;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_TRIG;
+            TXD_DataList[Tx_Count++] = (byte)CMDAssi_Enum.CMD_TRIG_SetPara;
             Load_TRIG_Para(TXD_DataList, ref Tx_Count);
             return this.SendData(TXD_DataList, Tx_Count, true, 5, 10);
         }
@@ -1723,9 +1723,9 @@ namespace talmeNix.priveNex.Motor
         {
             int Tx_Count = 0;
 
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 19;
-            TXD_DataList[Tx_Count++] = 2;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_TRIG;
+            TXD_DataList[Tx_Count++] = (byte)CMDAssi_Enum.CMD_TRIG_ReadPara;
             MCResult result = SendData(TXD_DataList, Tx_Count, true, 5, 10);
             if (result.State)
             {
@@ -1740,15 +1740,15 @@ namespace talmeNix.priveNex.Motor
         {
             int Tx_Count = 0;
 
-            byte[] TXD_DataList = new byte[0x4b0];
-            TXD_DataList[Tx_Count++] = 19;
-            TXD_DataList[Tx_Count++] = 1;
+            byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
+            TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_TRIG;
+            TXD_DataList[Tx_Count++] = (byte)CMDAssi_Enum.CMD_TRIG_Enable;
             TXD_DataList[Tx_Count++] = (byte)(State == true ? 1 : 0);
             return this.SendData(TXD_DataList, Tx_Count, true, 5, 10);
         }
         public class Card_Info_Def
         {
-            public byte[] MachineUniqueID = new byte[12];
+            public byte[] MachineUniqueID = new byte[ConstDefine.DataLength.MachineUniqueID_Length];
             public byte InputIO_Nums;
             public byte OutputIO_Nums;
             public byte Motor_Nums;
@@ -1760,9 +1760,9 @@ namespace talmeNix.priveNex.Motor
             public ushort Port_ID = 8087;
             public byte Card_ID = 0;
             public byte Is_Card_Open = 0;
-            public char[] Version = new char[15];
-            public char[] RevisedData = new char[8];
-            public uint[] ChipUniqueID = new uint[3];
+            public char[] Version = new char[ConstDefine.DataLength.Version_Length];
+            public char[] RevisedData = new char[ConstDefine.DataLength.RevisedData_Length];
+            public uint[] ChipUniqueID = new uint[ConstDefine.DataLength.ChipUniqueID_Length];
         }
         /// <summary>
         /// Bit offsets of each alarm block within the alarm frame, as used by
@@ -1775,9 +1775,9 @@ namespace talmeNix.priveNex.Motor
             public const int ARM_Type_NP = 20;
             public const int ARM_Type_OD = 30;
             public const int ARM_Type_INP_OT = 40;
-            public const int ARM_Type_SFS = 0x33;
-            public const int ARM_Type_Home_Sign_OT = 0x3d;
-            public const int ARM_Type_Home_Index_OT = 0x47;
+            public const int ARM_Type_SFS = 51;
+            public const int ARM_Type_Home_Sign_OT = 61;
+            public const int ARM_Type_Home_Index_OT = 71;
         }
         public class Motor_IO_Def
         {
@@ -1794,12 +1794,12 @@ namespace talmeNix.priveNex.Motor
         /// </summary>
         public class IO_Para_Def
         {
-            public byte[] InputIO_State = new byte[0x60];
-            public byte[] OutputIO_State = new byte[0x60];
-            public Motor_IO_Def[] Motor_IO_State = new MotorCls.Motor_IO_Def[10];
+            public byte[] InputIO_State = new byte[InputIO_MaxNums];
+            public byte[] OutputIO_State = new byte[OutputIO_MaxNums];
+            public Motor_IO_Def[] Motor_IO_State = new Motor_IO_Def[MotorIO_MaxNums];
 
-            public const int InputIO_MaxNums = 0x60;
-            public const int OutputIO_MaxNums = 0x60;
+            public const int InputIO_MaxNums = 96;
+            public const int OutputIO_MaxNums = 96;
             public const int MotorIO_MaxNums = 10;
 
             public IO_Para_Def()
@@ -1826,8 +1826,8 @@ namespace talmeNix.priveNex.Motor
         }
         public class Velocity_Distance_Def
         {
-            public Velocity_Def[] V_Para = new Velocity_Def[10];
-            public float[] Dis = new float[10];
+            public Velocity_Def[] V_Para = new Velocity_Def[ConstDefine.DataLength.VD_Element_Length];
+            public float[] Dis = new float[ConstDefine.DataLength.VD_Element_Length];
 
             public Velocity_Distance_Def()
             {
@@ -1846,7 +1846,7 @@ namespace talmeNix.priveNex.Motor
             public float PLSperRound;
             public float Vo;
             public float Vmax;
-            public Velocity_Torque_Def[] VTList = new Velocity_Torque_Def[10];
+            public Velocity_Torque_Def[] VTList = new Velocity_Torque_Def[ConstDefine.DataLength.VTList_Length];
 
             public Motion_Para1_Def()
             {
@@ -1858,7 +1858,7 @@ namespace talmeNix.priveNex.Motor
         }
         public class Motion_Para2_Def
         {
-            public Velocity_Distance_Def[] VDList = new Velocity_Distance_Def[4];
+            public Velocity_Distance_Def[] VDList = new Velocity_Distance_Def[ConstDefine.DataLength.VDList_Length];
 
             public Motion_Para2_Def()
             {
@@ -1899,7 +1899,7 @@ namespace talmeNix.priveNex.Motor
         /// </summary>
         public class TRIG_Para_Def
         {
-            public int[] PosList = new int[20];
+            public int[] PosList = new int[ConstDefine.DataLength.TRIG_PosList_Length];
             public byte ListCount = 10;
             public byte Mode = 0;
             public byte SearchIndeEnable = 0;
@@ -1942,8 +1942,8 @@ namespace talmeNix.priveNex.Motor
             public Motion_Para2_Def PT2_Motion = new Motion_Para2_Def();
             public Motion_Para3_Def PT3_Motion = new Motion_Para3_Def();
             public Pos_Para_Def Pos_Para = new Pos_Para_Def();
-            public Velocity_Def[] HomeVList = new Velocity_Def[2];
-            public Velocity_Def[] JogVList = new Velocity_Def[4];
+            public Velocity_Def[] HomeVList = new Velocity_Def[ConstDefine.DataLength.HomeVList_Length];
+            public Velocity_Def[] JogVList = new Velocity_Def[ConstDefine.DataLength.JogVList_Length];
             public Velocity_Def Encode_CMP_Velocity = new Velocity_Def();
             public TMC_Para_Def TMC_Para = new TMC_Para_Def();
             public Encode_Para_Def Encode_Para = new Encode_Para_Def();
@@ -1969,7 +1969,7 @@ namespace talmeNix.priveNex.Motor
             public void RST()
             {
                 this.IsAlarm = 0;
-                for (int i = 0; i < 10; i++)
+                for (int i = 0; i < ConstDefine.DataLength.Max_Axis_Nums; i++)
                 {
                     SERV_ARM[i] = 0;
                     LP_ARM[i] = 0;
@@ -1982,14 +1982,14 @@ namespace talmeNix.priveNex.Motor
                 SFS_ARM = 0;
                 ContentList.Clear();
             }
-            public byte[] SERV_ARM = new byte[10];
-            public byte[] LP_ARM = new byte[10];
-            public byte[] NP_ARM = new byte[10];
-            public byte[] OD_ARM = new byte[10];
-            public byte[] INP_OT_ARM = new byte[10];
+            public byte[] SERV_ARM = new byte[ConstDefine.DataLength.Max_Axis_Nums];
+            public byte[] LP_ARM = new byte[ConstDefine.DataLength.Max_Axis_Nums];
+            public byte[] NP_ARM = new byte[ConstDefine.DataLength.Max_Axis_Nums];
+            public byte[] OD_ARM = new byte[ConstDefine.DataLength.Max_Axis_Nums];
+            public byte[] INP_OT_ARM = new byte[ConstDefine.DataLength.Max_Axis_Nums];
             public byte SFS_ARM;
-            public byte[] Home_Sign_OT_ARM = new byte[10];
-            public byte[] Home_Index_OT_ARM = new byte[10];
+            public byte[] Home_Sign_OT_ARM = new byte[ConstDefine.DataLength.Max_Axis_Nums];
+            public byte[] Home_Index_OT_ARM = new byte[ConstDefine.DataLength.Max_Axis_Nums];
 
             public List<string> ContentList = new List<string>();
         }
@@ -1998,9 +1998,9 @@ namespace talmeNix.priveNex.Motor
             public ulong CH_FRQ;
             public byte Mode;
             public byte CH_Length;
-            public byte[] CH_EN = new byte[3];
-            public float[] CH_Duty = new float[3];
-            public byte[] Dir = new byte[3];
+            public byte[] CH_EN = new byte[ConstDefine.DataLength.Adjust_Light_CH_Max_Nums];
+            public float[] CH_Duty = new float[ConstDefine.DataLength.Adjust_Light_CH_Max_Nums];
+            public byte[] Dir = new byte[ConstDefine.DataLength.Adjust_Light_CH_Max_Nums];
         }
         public delegate MCResult SendEventHandle(byte[] TxdBytes, int Len, int Id, bool WaitFlag, int RetryTimes, int RetryTimeIntevalms);
 
