@@ -1234,8 +1234,8 @@ namespace talmeNix.priveNex.Motor
         }
 
         /// <summary>
-        /// The axis byte is sent for every type. The extra table index is sent only for the type
-        /// checked below, and the decoder reads a table index when the reply's type byte is 1.
+        /// The axis byte is sent for every type. The extra table index is sent only for
+        /// CMD_Para_PT2_Motion, the one type whose reply the decoder reads with a table index.
         /// </summary>
         public MCResult Get_AxParm(CMDAssi_Enum Para_Type, byte Axis_ID, byte ID = 0)
         {
@@ -1245,7 +1245,7 @@ namespace talmeNix.priveNex.Motor
             TXD_DataList[Tx_Count++] = (byte)Para_Type;
             TXD_DataList[Tx_Count++] = Axis_ID;
 
-            if (Para_Type == CMDAssi_Enum.CMD_Read_IO_1Point_OutputIO)
+            if (Para_Type == CMDAssi_Enum.CMD_Para_PT2_Motion)
             {
                 TXD_DataList[Tx_Count++] = ID;
             }
@@ -1371,7 +1371,7 @@ namespace talmeNix.priveNex.Motor
         public MCResult Set_IO(CMDAssi_Enum Set_Type, byte[] OutputIOList, byte ID = 0, byte State = 1)
         {
             int Tx_Count = 0;
-            if (this.Card_Info.Card_ID == 0) Set_Type = CMDAssi_Enum.CMD_Read_IO_1Point_OutputIO;
+            if (this.Card_Info.Card_ID == 0) Set_Type = CMDAssi_Enum.CMD_Set_IO_ALL_OutputIO;
 
             for (int i = 0; i < OutputIOList.Length; i++)
                 this.IO_Para.OutputIO_State[i] = OutputIOList[i];
@@ -1380,7 +1380,7 @@ namespace talmeNix.priveNex.Motor
 
             TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_Set_IO;
             TXD_DataList[Tx_Count++] = (byte)Set_Type;
-            if (Set_Type == CMDAssi_Enum.CMD_Read_IO_1Point_InputIO)
+            if (Set_Type == CMDAssi_Enum.CMD_Set_IO_1_Point)
             {
                 this.IO_Para.OutputIO_State[ID] = State;
                 TXD_DataList[Tx_Count++] = ID;
@@ -1481,16 +1481,16 @@ namespace talmeNix.priveNex.Motor
                     {
                         switch (PT_CMD_Type)
                         {
-                            case CMDAssi_Enum.CMD_Read_IO_1Point_InputIO:
+                            case CMDAssi_Enum.CMD_PT_Int16:
                                 // Distances are cast to short here, so values outside ±32767 wrap.
                                 DataOperation.Load_Buf_int16(TXD_DataList, ref Tx_Count, (short)Dis_List[i]);
                                 break;
 
-                            case CMDAssi_Enum.CMD_Read_IO_1Point_OutputIO:
+                            case CMDAssi_Enum.CMD_PT_Int24:
                                 DataOperation.Load_Buf_int24(TXD_DataList, ref Tx_Count, Dis_List[i]);
                                 break;
 
-                            case CMDAssi_Enum.CMD_Read_IO_ALL_InputIO:
+                            case CMDAssi_Enum.CMD_PT_Int32:
                                 DataOperation.Load_Buf_int32(TXD_DataList, ref Tx_Count, Dis_List[i]);
                                 break;
                         }
@@ -1533,15 +1533,15 @@ namespace talmeNix.priveNex.Motor
                 {
                     switch (PT_CMD_Type)
                     {
-                        case CMDAssi_Enum.CMD_Read_IO_1Point_InputIO:
+                        case CMDAssi_Enum.CMD_PT_Int16:
                             DataOperation.Load_Buf_int16(TXD_DataList, ref Tx_Count, (short)Dis_List[i]);
                             break;
 
-                        case CMDAssi_Enum.CMD_Read_IO_1Point_OutputIO:
+                        case CMDAssi_Enum.CMD_PT_Int24:
                             DataOperation.Load_Buf_int24(TXD_DataList, ref Tx_Count, Dis_List[i]);
                             break;
 
-                        case CMDAssi_Enum.CMD_Read_IO_ALL_InputIO:
+                        case CMDAssi_Enum.CMD_PT_Int32:
                             DataOperation.Load_Buf_int32(TXD_DataList, ref Tx_Count, Dis_List[i]);
                             break;
                     }
@@ -1554,15 +1554,15 @@ namespace talmeNix.priveNex.Motor
                 {
                     switch (PT_CMD_Type)
                     {
-                        case CMDAssi_Enum.CMD_Read_IO_1Point_InputIO:
+                        case CMDAssi_Enum.CMD_PT_Int16:
                             DataOperation.Load_Buf_int16(TXD_DataList, ref Tx_Count, (short)PreDis_List[i]);
                             break;
 
-                        case CMDAssi_Enum.CMD_Read_IO_1Point_OutputIO:
+                        case CMDAssi_Enum.CMD_PT_Int24:
                             DataOperation.Load_Buf_int24(TXD_DataList, ref Tx_Count, PreDis_List[i]);
                             break;
 
-                        case CMDAssi_Enum.CMD_Read_IO_ALL_InputIO:
+                        case CMDAssi_Enum.CMD_PT_Int32:
                             DataOperation.Load_Buf_int32(TXD_DataList, ref Tx_Count, PreDis_List[i]);
                             break;
                     }
@@ -1608,15 +1608,15 @@ namespace talmeNix.priveNex.Motor
                     {
                         switch (PT_CMD_Type)
                         {
-                            case CMDAssi_Enum.CMD_Read_IO_1Point_InputIO:
+                            case CMDAssi_Enum.CMD_PT_Int16:
                                 DataOperation.Load_Buf_int16(TXD_DataList, ref Tx_Count, (short)Dis_List[i]);
                                 break;
 
-                            case CMDAssi_Enum.CMD_Read_IO_1Point_OutputIO:
+                            case CMDAssi_Enum.CMD_PT_Int24:
                                 DataOperation.Load_Buf_int24(TXD_DataList, ref Tx_Count, Dis_List[i]);
                                 break;
 
-                            case CMDAssi_Enum.CMD_Read_IO_ALL_InputIO:
+                            case CMDAssi_Enum.CMD_PT_Int32:
                                 DataOperation.Load_Buf_int32(TXD_DataList, ref Tx_Count, Dis_List[i]);
                                 break;
                         }
