@@ -4,7 +4,6 @@ namespace talmeNix.priveNex.Motor
     using Newtonsoft.Json;
     using System;
     using System.Collections.Generic;
-    using System.Runtime.CompilerServices;
     using System.Threading;
 
     /// <summary>
@@ -82,7 +81,7 @@ namespace talmeNix.priveNex.Motor
                 {
                     return MCResult.ERROR("SendEvent 为空");
                 }
-                return this.SendEvent(TxdBytes, Len, (int)this.Card_Info.Card_ID, WaitFlag, RetryTimes, RetryTimeIntevalms);
+                return this.SendEvent(TxdBytes, Len, this.Card_Info.Card_ID, WaitFlag, RetryTimes, RetryTimeIntevalms);
             }
         }
 
@@ -198,7 +197,7 @@ namespace talmeNix.priveNex.Motor
             }
             for (i = 0; i < ConstDefine.DataLength.MachineUniqueID_Length; i++)
             {
-                Card_Info.MachineUniqueID[i] = (byte)(Rec_DataList[StartID++] & 0xff);
+                Card_Info.MachineUniqueID[i] = Rec_DataList[StartID++];
             }
 
             Card_Info.InputIO_Nums = Rec_DataList[StartID++];
@@ -670,7 +669,7 @@ namespace talmeNix.priveNex.Motor
         /// Alarm_Type_Start_ID. For example, negative limit on axis index 2 is bit 22, which is
         /// byte 2, bit 6. The highest bit, 80, makes the frame need 11 bytes from StartID.
         /// </summary>
-        public static void Update_Alarm_Info_Para(byte[] Rec_DataList, ref MotorCls.Alarm_Para_Def ARM_Para, ref int StartID)
+        public static void Update_Alarm_Info_Para(byte[] Rec_DataList, ref Alarm_Para_Def ARM_Para, ref int StartID)
         {
             int i = 0;
             int Byte_ID = 0;
@@ -721,7 +720,7 @@ namespace talmeNix.priveNex.Motor
         /// One message per set flag, with axes numbered from 1, plus one for the safety signal. An
         /// empty list means no flag is set.
         /// </summary>
-        public static List<string> Get_Alarm_Info_List(MotorCls.Alarm_Para_Def ARM_Para)
+        public static List<string> Get_Alarm_Info_List(Alarm_Para_Def ARM_Para)
         {
             List<string> lst = new List<string>();
 
@@ -1134,9 +1133,7 @@ namespace talmeNix.priveNex.Motor
             byte[] TXD_DataList = new byte[ConstDefine.DataLength.MaxTxRxBufLength];
             TXD_DataList[Tx_Count++] = (byte)CMD_Enum.CMD_RST_Card;
 
-            MCResult Result = SendData(TXD_DataList, Tx_Count, false, 0, 0);
-
-            return Result;
+            return SendData(TXD_DataList, Tx_Count, false, 0, 0);
         }
 
         public MCResult Get_CardInfo()
@@ -1208,7 +1205,7 @@ namespace talmeNix.priveNex.Motor
             {
                 if (EN_List[i] == 1)
                 {
-                    Axis_Ch |= (ushort)(((ushort)1) << i);
+                    Axis_Ch |= (ushort)(1 << i);
                 }
             }
 
@@ -1420,14 +1417,14 @@ namespace talmeNix.priveNex.Motor
             {
                 if (Jog_EN_List[i] == 1)
                 {
-                    Axis_Ch |= (ushort)(((ushort)1) << i);
+                    Axis_Ch |= (ushort)(1 << i);
                 }
             }
             for (i = 0; i < this.Card_Info.Motor_Nums && i < Jog_Dir_List.Length; i++)
             {
                 if (Jog_Dir_List[i] == 1)
                 {
-                    Axis_Dir |= (ushort)(((ushort)1) << i);
+                    Axis_Dir |= (ushort)(1 << i);
                 }
             }
 
@@ -1459,7 +1456,7 @@ namespace talmeNix.priveNex.Motor
                 {
                     if (PT_EN_List[i] == 1)
                     {
-                        Axis_Ch |= (ushort)(((ushort)1) << i);
+                        Axis_Ch |= (ushort)(1 << i);
                     }
                 }
             }
@@ -1515,7 +1512,7 @@ namespace talmeNix.priveNex.Motor
             {
                 if (PT_EN_List[i] == 1)
                 {
-                    Axis_Ch |= (ushort)(((ushort)1) << i);
+                    Axis_Ch |= (ushort)(1 << i);
                 }
             }
 
@@ -1586,7 +1583,7 @@ namespace talmeNix.priveNex.Motor
                 {
                     if (PT_EN_List[i] == 1)
                     {
-                        Axis_Ch |= (ushort)(((ushort)1) << i);
+                        Axis_Ch |= (ushort)(1 << i);
                     }
                 }
             }
@@ -1661,7 +1658,7 @@ namespace talmeNix.priveNex.Motor
                 {
                     if (Home_EN_List[i] == 1)
                     {
-                        Axis_Ch |= (ushort)(((ushort)1) << i);
+                        Axis_Ch |= (ushort)(1 << i);
                     }
                 }
             }
