@@ -24,7 +24,7 @@ namespace talmeNix.zalreDex.Motor
         /// Replaced as a whole by RecieveEvent on every reply, so the 1000-byte initial array only
         /// matters before the first reply.
         /// </summary>
-        private byte[] RxdBytes = new byte[1000];
+        private byte[] RxdBytes = new byte[DefineCls.MaxDataLength];
         public MotionCardParmCls Parm = new MotionCardParmCls();
         /// <summary>
         /// Must be assigned before any command. Otherwise SendData returns an error for every call.
@@ -50,8 +50,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0011;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetCommandPos;
                     // The axis number is cast to a byte, so only its low eight bits reach the
                     // card. For example 256 is sent as 0.
                     Txdbuf[i++] = (byte)AxisId;
@@ -86,8 +86,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0012;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetEncodePos;
                     Txdbuf[i++] = (byte)AxisId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -118,8 +118,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0013;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetCommandPos;
                     Txdbuf[i++] = (byte)AxisId;
                     // The position follows the axis byte as a double in the card's position unit.
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, Pos);
@@ -146,8 +146,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0014;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetEncodePos;
                     Txdbuf[i++] = (byte)AxisId;
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, Pos);
                     return SendData(Txdbuf, i, CardId, true, 2, 500);
@@ -173,8 +173,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0015;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetMotionSpeed;
                     Txdbuf[i++] = (byte)AxisId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -206,8 +206,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0016;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetMotionStatus;
                     Txdbuf[i++] = (byte)AxisId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -241,7 +241,7 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
                     uint AxisIdTemp = 0;
                     uint StatusTemp = 0;
                     uint StopNormalFlagsTemp = 0;
@@ -251,7 +251,7 @@ namespace talmeNix.zalreDex.Motor
                     // give 0b101 = 5.
                     foreach (var item in tAxId)
                         AxisIdTemp |= (uint)(1 << item);
-                    Txdbuf[i++] = 0x0017;
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetMultipleMotionStatus;
                     DataHandleCls.LoadBuf_u32(Txdbuf, ref i, AxisIdTemp);
                     res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -299,8 +299,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0018;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetStatus;
                     Txdbuf[i++] = (byte)AxisId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -333,8 +333,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0019;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetHomeDoneFlag;
                     Txdbuf[i++] = (byte)AxisId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -366,8 +366,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x001A;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.MotionStop;
                     Txdbuf[i++] = (byte)AxisId;
                     // The stop mode is one byte: 0 decelerates, 1 stops at once.
                     Txdbuf[i++] = (byte)Mode;
@@ -395,8 +395,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x001C;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.Jog;
                     Txdbuf[i++] = (byte)AxisId;
                     Txdbuf[i++] = (byte)Dir;
                     // Speed level is one byte, expected 1 to 4, matching the four levels written
@@ -437,8 +437,8 @@ namespace talmeNix.zalreDex.Motor
                     // Same mask rule as the multi-axis status read. Axes {1,3} give 0b1010 = 10.
                     foreach (var item in AxisId)
                         AxisIdTemp |= (uint)(1 << item);
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x001D;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.PT;
                     Txdbuf[i++] = (byte)(AbsPosFlag ? 1 : 0);
                     // A flag byte tells the card whether a timeout was supplied. The timeout value
                     // itself is not in the frame.
@@ -478,8 +478,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x001E;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.Home;
                     Txdbuf[i++] = (byte)AxisId;
                     Txdbuf[i++] = (byte)Dir;
 
@@ -512,8 +512,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0006;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetInIoBitState;
                     Txdbuf[i++] = (byte)Bitno;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -543,8 +543,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0007;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetAllInIoState;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
                     {
@@ -592,8 +592,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0008;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetOutIoBitState;
                     Txdbuf[i++] = (byte)Bitno;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -623,8 +623,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0009;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetAllOutIoState;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
                     {
@@ -680,9 +680,9 @@ namespace talmeNix.zalreDex.Motor
                     // BufCounter advances once per line, which ties each output to its position in
                     // the sequence below.
                     int i = 0, BufCounter = 0;
-                    byte[] Txdbuf = new byte[1000];
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
                     // One u32 carries all ten motor signals, one bit each.
-                    Txdbuf[i++] = 0x000E;
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetMotorIoState;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -727,8 +727,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x000A;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetOutIoBitState;
                     Txdbuf[i++] = (byte)Bitno;
                     Txdbuf[i++] = (byte)ActiveLevel;
                     return SendData(Txdbuf, i, CardId, true, 2, 500);
@@ -756,7 +756,7 @@ namespace talmeNix.zalreDex.Motor
                     uint Temp_Low = 0, Temp_High = 0;
                     // A null ActiveLevel throws here and is reported as ExceptionERROR.
                     int Len = ActiveLevel.Length;
-                    byte[] Txdbuf = new byte[1000];
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
                     for (int j = 0; j < Len; j++)
                     {
                         if (j < 32 && ActiveLevel[j] == 1)
@@ -770,7 +770,7 @@ namespace talmeNix.zalreDex.Motor
                                 Temp_High |= (uint)1 << j - 32;
                         }
                     }
-                    Txdbuf[i++] = 0x000B;
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetAllOutIoState;
                     // The card learns from this count whether a second mask word follows.
                     Txdbuf[i++] = (byte)Len;
                     DataHandleCls.LoadBuf_u32(Txdbuf, ref i, Temp_Low);
@@ -801,8 +801,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x000C;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetOutIoPlusesBit;
                     Txdbuf[i++] = (byte)Bitno;
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, PluseWidth);
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, PluseClycle);
@@ -836,7 +836,7 @@ namespace talmeNix.zalreDex.Motor
                     int i = 0;
                     uint Temp_Low = 0, Temp_High = 0;
                     int Len = ActiveLevel.Length;
-                    byte[] Txdbuf = new byte[1000];
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
                     // Channels 0 to 31 go to the low word and 32 upward to the high word. Only a
                     // value of exactly 1 sets a bit; any other value counts as off.
                     for (int j = 0; j < Len; j++)
@@ -849,7 +849,7 @@ namespace talmeNix.zalreDex.Motor
                         else if (ActiveLevel[j] == 1)
                             Temp_High |= (uint)1 << j - 32;
                     }
-                    Txdbuf[i++] = 0x000D;
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetAllOutIoPluses;
                     // The count is sent as one byte, so more than 255 entries wraps the count.
                     Txdbuf[i++] = (byte)Len;
                     DataHandleCls.LoadBuf_u32(Txdbuf, ref i, Temp_Low);
@@ -885,8 +885,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x000F;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetMotorIoServON;
                     Txdbuf[i++] = (byte)AxId;
                     // Any level other than 1 is sent as 0, so only 0 and 1 reach the card.
                     Txdbuf[i++] = (byte)(ActiveLevel == 1 ? 1 : 0);
@@ -913,8 +913,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0010;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetMotorIoClrARM;
                     Txdbuf[i++] = (byte)AxId;
                     // Same 0/1 normalisation as servo on.
                     Txdbuf[i++] = (byte)(ActiveLevel == 1 ? 1 : 0);
@@ -941,8 +941,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0001;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.OpenCard;
                     Txdbuf[i++] = (byte)(State ? 1 : 0);
                     // Opening and closing use a 20 ms retry interval instead of the usual 500 ms,
                     // so an absent card is reported quickly.
@@ -970,8 +970,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0003;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.ResetCard;
                     SendData(Txdbuf, i, CardId, true, 0, 10);
                     // Waits 1.5 s while holding the lock, so no other command reaches the card
                     // during its restart. The method then reports success whatever happened.
@@ -998,8 +998,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0002;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetCardVersion;
                     // Card information also uses the short 20 ms interval.
                     var res = SendData(Txdbuf, i, CardId, true, 2, 20);
                     if (res.State)
@@ -1021,11 +1021,11 @@ namespace talmeNix.zalreDex.Motor
                         string Str = "";
                         // ToArray makes a copy of the reply on each call. The helper reads a fixed
                         // 32 bytes per string, advancing i.
-                        DataHandleCls.Update_u8ToString(RxdBytes.ToArray(), 32, ref i, ref Str);
+                        DataHandleCls.Update_u8ToString(RxdBytes.ToArray(), DefineCls.CardParm_StrLen, ref i, ref Str);
                         CardBaseInfo.CardName = Str;
-                        DataHandleCls.Update_u8ToString(RxdBytes.ToArray(), 32, ref i, ref Str);
+                        DataHandleCls.Update_u8ToString(RxdBytes.ToArray(), DefineCls.CardParm_StrLen, ref i, ref Str);
                         CardBaseInfo.McuVersion = Str;
-                        DataHandleCls.Update_u8ToString(RxdBytes.ToArray(), 32, ref i, ref Str);
+                        DataHandleCls.Update_u8ToString(RxdBytes.ToArray(), DefineCls.CardParm_StrLen, ref i, ref Str);
                         CardBaseInfo.FpgaVersion = Str;
                         uint Temp = 0;
                         DataHandleCls.Update_u32(RxdBytes, ref i, ref Temp);
@@ -1035,14 +1035,14 @@ namespace talmeNix.zalreDex.Motor
                         DataHandleCls.Update_u32(RxdBytes, ref i, ref Temp);
                         CardBaseInfo.ChipUniqueID_2 = Temp;
                         Str = "";
-                        for (int j = 0; j < 4; j++)
+                        for (int j = 0; j < DefineCls.CardParm_IPLen; j++)
                         {
                             Str += RxdBytes[i++].ToString();
                             if (j != 3) Str += ".";
                         }
                         CardBaseInfo.LocalIP = Str;
                         Str = "";
-                        for (int j = 0; j < 4; j++)
+                        for (int j = 0; j < DefineCls.CardParm_IPLen; j++)
                         {
                             Str += RxdBytes[i++].ToString();
                             if (j != 3) Str += ".";
@@ -1073,8 +1073,8 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x001B;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.CardEmgStop;
                     // Emergency stop uses a 100 ms retry interval instead of 500 ms.
                     return SendData(Txdbuf, i, CardId, true, 2, 100);
                 }
@@ -1103,11 +1103,11 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    // Sub-code 0x00 under 0x04 writes the base axis configuration. Field order
-                    // must match the card's layout exactly.
-                    Txdbuf[i++] = 0x0000;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    // The AxBaseInfo sub-code of SetParm writes the base axis configuration. Field
+                    // order must match the card's layout exactly.
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxBaseInfo;
                     Txdbuf[i++] = (byte)AxId;
                     Txdbuf[i++] = (byte)PluseMode;
                     // PluseDelay and PTMode go out as u16 even though PluseMode is a single byte.
@@ -1141,9 +1141,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0001;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxPluseOutMode;
                     Txdbuf[i++] = (byte)AxId;
                     Txdbuf[i++] = (byte)PluseOutMode;
                     return SendData(Txdbuf, i, CardId, true, 2, 500);
@@ -1169,9 +1169,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0002;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxMoveVel;
                     Txdbuf[i++] = (byte)AxId;
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, AxMoveVel.Vi);
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, AxMoveVel.Vm);
@@ -1201,14 +1201,14 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0003;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxJogVel;
                     Txdbuf[i++] = (byte)AxId;
                     var vList = AxJogVel.GetJogVelList();
                     // Exactly four jog speed levels are always sent, matching AxJog's levels 1 to
                     // 4. GetJogVelList must return at least four entries or this throws.
-                    for (int a = 0; a < 4; a++)
+                    for (int a = 0; a < DefineCls.AxParm_JogVelsLen; a++)
                     {
                         // Each level is five doubles in tuple order Item1 to Item5. The reader
                         // rebuilds the tuples in the same order.
@@ -1241,9 +1241,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0004;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxVelDistance;
                     Txdbuf[i++] = (byte)AxId;
                     // The number of entries is not in the frame, so the card can only tell it from
                     // the frame length. Each entry is six doubles.
@@ -1279,9 +1279,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0005;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxVelTorque;
                     Txdbuf[i++] = (byte)AxId;
                     // Two doubles per entry and no count field. At eight bytes per double, up to
                     // (1000 - 3) / 16 = 62 entries fit in the buffer.
@@ -1313,9 +1313,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0006;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxHardLimit;
                     Txdbuf[i++] = (byte)AxId;
                     Txdbuf[i++] = (byte)AxHardLimit.PEnable;
                     Txdbuf[i++] = (byte)AxHardLimit.MEnable;
@@ -1346,9 +1346,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0007;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxSWLimit;
                     Txdbuf[i++] = (byte)AxId;
                     Txdbuf[i++] = (byte)AxSWLimit.Enable;
                     Txdbuf[i++] = (byte)AxSWLimit.React;
@@ -1378,9 +1378,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0008;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxLimitVel;
                     Txdbuf[i++] = (byte)AxId;
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, LimitVel);
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, LimitAcc);
@@ -1407,9 +1407,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0009;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxHome;
                     Txdbuf[i++] = (byte)AxId;
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, AxHome.HighVel);
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, AxHome.LowVel);
@@ -1450,9 +1450,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x000A;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxMotorIO;
                     Txdbuf[i++] = (byte)AxId;
                     Txdbuf[i++] = (byte)AxMotorIO.EmgEn;
                     Txdbuf[i++] = (byte)AxMotorIO.EmgActiveLevel;
@@ -1490,9 +1490,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x000B;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxMotorDir;
                     Txdbuf[i++] = (byte)AxId;
                     Txdbuf[i++] = (byte)AxMotorDir.DefaultPluse;
                     Txdbuf[i++] = (byte)AxMotorDir.DefaultEncode;
@@ -1521,9 +1521,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x000C;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxStepMotor;
                     Txdbuf[i++] = (byte)AxId;
                     Txdbuf[i++] = (byte)AxStepMotor.Enable;
                     Txdbuf[i++] = (byte)AxStepMotor.StaticCurrent;
@@ -1558,9 +1558,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x000D;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxPPU;
                     Txdbuf[i++] = (byte)AxId;
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, CommandPlusePPU);
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, EncodePlusePPU);
@@ -1586,9 +1586,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x000E;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.IOONLevel_Input;
                     // One byte per input level with no count field, so the list length alone sets
                     // how many levels the card receives.
                     for (int j = 0; j < ONLevels.Length; j++) Txdbuf[i++] = (byte)ONLevels[j];
@@ -1614,9 +1614,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x000F;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.IOONLevel_Output;
                     for (int j = 0; j < ONLevels.Length; j++) Txdbuf[i++] = (byte)ONLevels[j];
                     return SendData(Txdbuf, i, CardId, true, 2, 500);
                 }
@@ -1640,9 +1640,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0010;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.IOInitState_Output;
                     // IOsLen, not InitStates.Length, sets how many bytes are sent. InitStates must
                     // hold at least IOsLen items or this throws.
                     for (int j = 0; j < IOsLen; j++) Txdbuf[i++] = (byte)InitStates[j];
@@ -1670,9 +1670,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0011;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.PWMConfig;
                     Txdbuf[i++] = (byte)PWMId;
                     // EnableFlag becomes 1 or 0. The reader treats only 1 as enabled.
                     Txdbuf[i++] = (byte)(PWM.EnableFlag ? 1 : 0);
@@ -1702,9 +1702,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0012;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.PWMOut;
                     Txdbuf[i++] = (byte)PWMId;
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, Duty);
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, FRQ);
@@ -1731,9 +1731,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0013;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.DACConfig;
                     Txdbuf[i++] = (byte)DACId;
                     Txdbuf[i++] = (byte)(DACs.EnableFlag ? 1 : 0);
                     Txdbuf[i++] = (byte)DACs.OutMode;
@@ -1760,9 +1760,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0014;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.DACOut;
                     Txdbuf[i++] = (byte)DACId;
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, Duty);
                     return SendData(Txdbuf, i, CardId, true, 2, 500);
@@ -1788,9 +1788,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0015;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.CompareConfig;
                     Txdbuf[i++] = (byte)CompareNo;
                     Txdbuf[i++] = (byte)(Compare.Enable ? 1 : 0);
                     Txdbuf[i++] = (byte)Compare.AxisId;
@@ -1828,9 +1828,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0016;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.CompareData;
                     Txdbuf[i++] = (byte)CompareNo;
                     // Nums, not PosList.Length, sets how many positions are sent. PosList must
                     // hold at least Nums entries.
@@ -1864,9 +1864,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0017;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.ClearCompareData;
                     Txdbuf[i++] = (byte)CompareNo;
                     return SendData(Txdbuf, i, CardId, true, 2, 500);
                 }
@@ -1890,9 +1890,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0018;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.ResetComparedFlag;
                     Txdbuf[i++] = (byte)CompareNo;
                     return SendData(Txdbuf, i, CardId, true, 2, 500);
                 }
@@ -1918,16 +1918,16 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0019;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.IP;
                     // LocalIP and RemoteIP must each hold at least four bytes. Only the first four
                     // are sent, in order.
-                    for (int j = 0; j < 4; j++)
+                    for (int j = 0; j < DefineCls.CardParm_IPLen; j++)
                     {
                         Txdbuf[i++] = LocalIP[j];
                     }
-                    for (int j = 0; j < 4; j++)
+                    for (int j = 0; j < DefineCls.CardParm_IPLen; j++)
                     {
                         Txdbuf[i++] = RemoteIP[j];
                     }
@@ -1954,12 +1954,12 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x001A;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.MachineCode;
                     // Exactly eight characters are sent. Casting each char to byte keeps only its
                     // low eight bits.
-                    for (int j = 0; j < 8; j++) Txdbuf[i++] = (byte)MachineCode[j];
+                    for (int j = 0; j < DefineCls.CardParm_MachineCodeLen; j++) Txdbuf[i++] = (byte)MachineCode[j];
                     return SendData(Txdbuf, i, CardId, true, 2, 500);
                 }
                 catch (Exception e)
@@ -1981,9 +1981,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x001D;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.ClrWaveForm;
                     return SendData(Txdbuf, i, CardId, true, 2, 500);
                 }
                 catch (Exception e)
@@ -2008,9 +2008,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x001E;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.WaveFormParm;
                     Txdbuf[i++] = (byte)Enable;
                     Txdbuf[i++] = (byte)AxisId;
                     // The sample period is a u16 in units of 1.024 ms. For example 10 samples
@@ -2037,9 +2037,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0004;
-                    Txdbuf[i++] = 0x0021;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.SetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.WriteCardBaseInfo;
                     return SendData(Txdbuf, i, CardId, true, 2, 500);
                 }
                 catch (Exception e)
@@ -2063,9 +2063,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0000;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxBaseInfo;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2122,9 +2122,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0001;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxPluseOutMode;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2155,9 +2155,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0002;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxMoveVel;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2198,9 +2198,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0003;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxJogVel;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2211,7 +2211,7 @@ namespace talmeNix.zalreDex.Motor
                         // It must already hold four entries, and the result is stored back through
                         // SetJogVelList.
                         var vList = AxJogVel.GetJogVelList();
-                        for (int a = 0; a < 4; a++)
+                        for (int a = 0; a < DefineCls.AxParm_JogVelsLen; a++)
                         {
                             DataHandleCls.Update_double(RxdBytes, ref i, ref vo);
                             DataHandleCls.Update_double(RxdBytes, ref i, ref vm);
@@ -2246,9 +2246,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0004;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxVelDistance;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2300,9 +2300,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0005;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxVelTorque;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2345,9 +2345,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0006;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxHardLimit;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2387,9 +2387,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0007;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxSWLimit;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2427,9 +2427,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0008;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxLimitVel;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2461,9 +2461,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0009;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxHome;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2518,9 +2518,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x000A;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxMotorIO;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2570,9 +2570,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x000B;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxMotorDir;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2606,9 +2606,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x000C;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxStepMotor;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2652,9 +2652,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x000D;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.AxPPU;
                     Txdbuf[i++] = (byte)AxId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2685,9 +2685,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x000E;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.IOONLevel_Input;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
                     {
@@ -2722,9 +2722,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x000F;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.IOONLevel_Output;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
                     {
@@ -2758,9 +2758,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0010;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.IOInitState_Output;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
                     {
@@ -2796,9 +2796,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0011;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.PWMConfig;
                     Txdbuf[i++] = (byte)PWMId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2836,9 +2836,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0012;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.PWMOut;
                     Txdbuf[i++] = (byte)PWMId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2873,9 +2873,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0013;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.DACConfig;
                     Txdbuf[i++] = (byte)DACId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2912,9 +2912,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0014;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.DACOut;
                     Txdbuf[i++] = (byte)DACId;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2947,9 +2947,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0015;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.CompareConfig;
                     Txdbuf[i++] = (byte)CompareNo;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -2999,9 +2999,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0016;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.CompareData;
                     Txdbuf[i++] = (byte)CompareNo;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
@@ -3054,20 +3054,20 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x0019;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.IP;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
                     {
                         i = 2;
                         // LocalIP and RemoteIP are filled in place, not allocated, so the caller
                         // must pass arrays of at least four bytes.
-                        for (int j = 0; j < 4; j++)
+                        for (int j = 0; j < DefineCls.CardParm_IPLen; j++)
                         {
                             LocalIP[j] = RxdBytes[i++];
                         }
-                        for (int j = 0; j < 4; j++)
+                        for (int j = 0; j < DefineCls.CardParm_IPLen; j++)
                         {
                             RemoteIP[j] = RxdBytes[i++];
                         }
@@ -3095,17 +3095,17 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x001A;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.MachineCode;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
                     {
                         i = 2;
                         // A new eight-character array replaces the caller's. Each byte becomes one
                         // char.
-                        MachineCode = new char[8];
-                        for (int j = 0; j < 8; j++)
+                        MachineCode = new char[DefineCls.CardParm_MachineCodeLen];
+                        for (int j = 0; j < DefineCls.CardParm_MachineCodeLen; j++)
                             MachineCode[j] = (char)RxdBytes[i++];
                     }
                     return res;
@@ -3130,16 +3130,16 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x001B;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.ChipUniqueID;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
                     {
                         i = 2;
                         // Three u32 chip ids are read straight into the new array's elements.
-                        ChipUniqueIDs = new uint[3];
-                        for (int j = 0; j < 3; j++)
+                        ChipUniqueIDs = new uint[DefineCls.CardParm_ChipUniqueIDLen];
+                        for (int j = 0; j < DefineCls.CardParm_ChipUniqueIDLen; j++)
                             DataHandleCls.Update_u32(RxdBytes, ref i, ref ChipUniqueIDs[j]);
                     }
                     return res;
@@ -3164,9 +3164,9 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x001C;
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.ExtPWRState;
                     var res = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (res.State)
                     {
@@ -3201,12 +3201,12 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
                     // The result returned on success is this fresh SUCCESS, not the transport
                     // result.
                     var res = MCResult.SUCCESS();
-                    Txdbuf[i++] = 0x0005;
-                    Txdbuf[i++] = 0x001E;
+                    Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                    Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.WaveFormParm;
                     var sendRes = SendData(Txdbuf, i, CardId, true, 2, 500);
                     if (!sendRes.State) return sendRes;
                     i = 2;
@@ -3241,19 +3241,19 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
                     // Both arrays are always 5000 long. Samples the card does not return stay
                     // zero.
-                    Vels = new uint[5000];
-                    Diss = new uint[5000];
+                    Vels = new uint[DefineCls.WaveForm_VelsAndDissLen];
+                    Diss = new uint[DefineCls.WaveForm_VelsAndDissLen];
 
                     var res = MCResult.SUCCESS();
                     int Step = 100;
-                    for (int j = 0; j < 5000 / Step; j++)
+                    for (int j = 0; j < DefineCls.WaveForm_VelsAndDissLen / Step; j++)
                     {
                         i = 0;
-                        Txdbuf[i++] = 0x0005;
-                        Txdbuf[i++] = 0x001F;
+                        Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                        Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.WaveFormVelsAndDiss;
                         // The start index reaches 49 * 100 = 4900 at most, well inside u16.
                         DataHandleCls.LoadBuf_u16(Txdbuf, ref i, (ushort)(j * Step));
                         DataHandleCls.LoadBuf_u16(Txdbuf, ref i, (ushort)Step);
@@ -3300,18 +3300,18 @@ namespace talmeNix.zalreDex.Motor
                 try
                 {
                     int i = 0;
-                    byte[] Txdbuf = new byte[1000];
+                    byte[] Txdbuf = new byte[DefineCls.MaxDataLength];
                     // Ts is replaced before any request, so on failure the caller holds a partly
                     // filled array.
-                    Ts = new uint[50000];
+                    Ts = new uint[DefineCls.WaveForm_TsLen];
 
                     var res = MCResult.SUCCESS();
                     int Step = 100;
-                    for (int j = 0; j < 50000 / Step; j++)
+                    for (int j = 0; j < DefineCls.WaveForm_TsLen / Step; j++)
                     {
                         i = 0;
-                        Txdbuf[i++] = 0x0005;
-                        Txdbuf[i++] = 0x0020;
+                        Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetParm;
+                        Txdbuf[i++] = (byte)DefineCls.ParmTypeEnum.WaveFormTs;
                         // The start index reaches 499 * 100 = 49900, which still fits in u16
                         // (maximum 65535).
                         DataHandleCls.LoadBuf_u16(Txdbuf, ref i, (ushort)(j * Step));
@@ -3376,7 +3376,7 @@ namespace talmeNix.zalreDex.Motor
             for (int i = 0; i < RecBytes.Length; i++) RxdBytes[i] = RecBytes[i];
             // A first byte of zero marks an alarm reply. Any other value clears AlarmFlag, so the
             // flag only reflects the most recent frame.
-            AlarmFlag = RecBytes[0] == 0;
+            AlarmFlag = RecBytes[0] == (byte)DefineCls.CMDEnum.Alarm;
             // Bytes 1 and 2 form the alarm code high byte first. For example 0x01, 0x02 gives 1 *
             // 256 + 2 = 258.
             if (AlarmFlag) AlarmId = (ushort)((RecBytes[1]) * 256 + RecBytes[2]);
