@@ -60,10 +60,10 @@ namespace talmeNix.zalreDex.DLL
                 mCom.Parm.DataParm.EnableRetryTimes = RetryTimes;
                 mCom.Parm.DataParm.RetryTimeIntevalms = RetryTimeIntevalms;
 
-                ComResult mRes1 = mCom.Method.SendData(TxdBytes, Len, (byte)Id);
+                ComResult mResCom = mCom.Method.SendData(TxdBytes, Len, (byte)Id);
 
-                if (!mRes1.State)
-                    return MCResult.ERROR(mRes1.Message);
+                if (!mResCom.State)
+                    return MCResult.ERROR(mResCom.Message);
 
                 if (WaitFlag)
                 {
@@ -73,7 +73,7 @@ namespace talmeNix.zalreDex.DLL
                             return MCResult.ERROR("卡" + Id + "无应答");
                 }
 
-                mRes.msTime = mRes1.msTime;
+                mRes.msTime = mResCom.msTime;
 
                 return mRes;
             }

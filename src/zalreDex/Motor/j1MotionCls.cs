@@ -245,11 +245,10 @@ namespace talmeNix.zalreDex.Motor
                     uint AxisIdTemp = 0;
                     uint StatusTemp = 0;
                     uint StopNormalFlagsTemp = 0;
-                    var tAxId = AxisId;
                     MCResult res;
                     // Builds a bit mask with one bit per axis number. For example axes 0 and 2
                     // give 0b101 = 5.
-                    foreach (var item in tAxId)
+                    foreach (var item in AxisId)
                         AxisIdTemp |= (uint)(1 << item);
                     Txdbuf[i++] = (byte)DefineCls.CMDEnum.GetMultipleMotionStatus;
                     DataHandleCls.LoadBuf_u32(Txdbuf, ref i, AxisIdTemp);
@@ -808,8 +807,7 @@ namespace talmeNix.zalreDex.Motor
                     DataHandleCls.LoadBuf_double(Txdbuf, ref i, PluseClycle);
                     // Pulse count is a u32 after two doubles for width and period.
                     DataHandleCls.LoadBuf_u32(Txdbuf, ref i, Nums);
-                    var res = SendData(Txdbuf, i, CardId, true, 2, 500);
-                    return res;
+                    return SendData(Txdbuf, i, CardId, true, 2, 500);
                 }
                 catch (Exception e)
                 {
@@ -946,8 +944,7 @@ namespace talmeNix.zalreDex.Motor
                     Txdbuf[i++] = (byte)(State ? 1 : 0);
                     // Opening and closing use a 20 ms retry interval instead of the usual 500 ms,
                     // so an absent card is reported quickly.
-                    var res = SendData(Txdbuf, i, CardId, true, 2, 20);
-                    return res;
+                    return SendData(Txdbuf, i, CardId, true, 2, 20);
                 }
                 catch (Exception e)
                 {
