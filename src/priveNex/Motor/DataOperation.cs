@@ -191,22 +191,14 @@ namespace talmeNix.priveNex.Motor
         public static void Update_int8(byte[] DataList, ref int StartID, ref char Value)
         {
             int ID = StartID;
-            char Data = '\0';
-
-            Data = (char)(DataList[ID++]);
-
-            Value = Data;
+            Value = (char)DataList[ID++];
             StartID = ID;
         }
 
         public static void Update_int8(byte[] DataList, ref int StartID, ref int Value)
         {
             int ID = StartID;
-            int Data = 0;
-
-            Data = (int)(DataList[ID++]);
-
-            Value = Data;
+            Value = DataList[ID++];
             StartID = ID;
         }
 
@@ -220,11 +212,7 @@ namespace talmeNix.priveNex.Motor
         public static void Update_u8(byte[] DataList, ref int StartID, ref byte Value)
         {
             int ID = StartID;
-            byte Data = 0;
-
-            Data = (byte)DataList[ID++];
-
-            Value = Data;
+            Value = DataList[ID++];
             StartID = ID;
         }
 
@@ -288,7 +276,7 @@ namespace talmeNix.priveNex.Motor
             // Operands are evaluated left to right, so the first ID++ reads the high byte. The
             // Int16 cast turns sums of 0x8000 and above negative; for example FF FE gives 65534,
             // which becomes -2.
-            Value = (Int16)((DataList[ID++] << 8) + (DataList[ID++])); ;
+            Value = (Int16)((DataList[ID++] << 8) + (DataList[ID++]));
             StartID = ID;
         }
 
@@ -368,7 +356,7 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = Convert.ToDouble(Value);
+                Convert.ToDouble(Value);
                 return true;
             }
             catch
@@ -387,9 +375,9 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Double(Value) == false)
                     return false;
 
-                double ttt = Convert.ToDouble(Value);
+                double Data = Convert.ToDouble(Value);
 
-                if (ttt < MinValue)
+                if (Data < MinValue)
                     return false;
 
                 return true;
@@ -406,9 +394,9 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Double(Value) == false)
                     return false;
 
-                double ttt = Convert.ToDouble(Value);
+                double Data = Convert.ToDouble(Value);
 
-                if(ttt > MaxValue)
+                if(Data > MaxValue)
                     return false;
 
                 return true;
@@ -425,12 +413,12 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Double(Value) == false)
                     return false;
 
-                double ttt = Convert.ToDouble(Value);
+                double Data = Convert.ToDouble(Value);
 
-                if (ttt > MaxValue)
+                if (Data > MaxValue)
                     return false;
 
-                if (ttt < MinValue)
+                if (Data < MinValue)
                     return false;
                 
                 return true;
@@ -449,10 +437,9 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToDouble(A);
+                    Convert.ToDouble(A);
                 }
                 
                 return true;
@@ -469,12 +456,12 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToDouble(A);
+                    Data = Convert.ToDouble(A);
 
-                    if (ttt < MinValue)
+                    if (Data < MinValue)
                         return false;
                 }
 
@@ -489,12 +476,12 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToDouble(A);
+                    Data = Convert.ToDouble(A);
 
-                    if (ttt > MaxValue)
+                    if (Data > MaxValue)
                         return false;
                 }
 
@@ -509,15 +496,15 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToDouble(A);
+                    Data = Convert.ToDouble(A);
 
-                    if (ttt < MinValue)
+                    if (Data < MinValue)
                         return false;
 
-                    if (ttt > MaxValue)
+                    if (Data > MaxValue)
                         return false;
                 }
 
@@ -592,7 +579,7 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = Convert.ToInt32(Value);
+                Convert.ToInt32(Value);
                 return true;
             }
             catch
@@ -607,9 +594,9 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Int32(Value) == false)
                     return false;
 
-                double ttt = Convert.ToInt32(Value);
+                double Data = Convert.ToInt32(Value);
 
-                if (ttt < MinValue)
+                if (Data < MinValue)
                     return false;
 
                 return true;
@@ -626,9 +613,9 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Int32(Value) == false)
                     return false;
 
-                double ttt = Convert.ToInt32(Value);
+                double Data = Convert.ToInt32(Value);
 
-                if (ttt > MaxValue)
+                if (Data > MaxValue)
                     return false;
 
                 return true;
@@ -645,12 +632,12 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Int32(Value) == false)
                     return false;
 
-                double ttt = Convert.ToInt32(Value);
+                double Data = Convert.ToInt32(Value);
 
-                if (ttt > MaxValue)
+                if (Data > MaxValue)
                     return false;
 
-                if (ttt < MinValue)
+                if (Data < MinValue)
                     return false;
 
                 return true;
@@ -665,10 +652,9 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToInt32(A);
+                    Convert.ToInt32(A);
                 }
 
                 return true;
@@ -682,12 +668,12 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToInt32(A);
+                    Data = Convert.ToInt32(A);
 
-                    if (ttt < MinValue)
+                    if (Data < MinValue)
                         return false;
                 }
 
@@ -702,12 +688,12 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToInt32(A);
+                    Data = Convert.ToInt32(A);
 
-                    if (ttt > MaxValue)
+                    if (Data > MaxValue)
                         return false;
                 }
 
@@ -722,15 +708,15 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToInt32(A);
+                    Data = Convert.ToInt32(A);
 
-                    if (ttt < MinValue)
+                    if (Data < MinValue)
                         return false;
 
-                    if (ttt > MaxValue)
+                    if (Data > MaxValue)
                         return false;
                 }
 
@@ -795,7 +781,7 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = Convert.ToUInt32(Value);
+                Convert.ToUInt32(Value);
                 return true;
             }
             catch
@@ -810,9 +796,9 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Uint(Value) == false)
                     return false;
 
-                double ttt = Convert.ToUInt32(Value);
+                double Data = Convert.ToUInt32(Value);
 
-                if(ttt < MinValue)
+                if(Data < MinValue)
                     return false;
 
                 return true;
@@ -829,9 +815,9 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Uint(Value) == false)
                     return false;
 
-                double ttt = Convert.ToUInt32(Value);
+                double Data = Convert.ToUInt32(Value);
 
-                if (ttt > MaxValue)
+                if (Data > MaxValue)
                     return false;
 
                 return true;
@@ -848,12 +834,12 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Uint(Value) == false)
                     return false;
 
-                double ttt = Convert.ToUInt32(Value);
+                double Data = Convert.ToUInt32(Value);
 
-                if (ttt > MaxValue)
+                if (Data > MaxValue)
                     return false;
 
-                if (ttt < MinValue)
+                if (Data < MinValue)
                     return false;
 
                 return true;
@@ -868,10 +854,9 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToUInt32(A);
+                    Convert.ToUInt32(A);
                 }
                 return true;
             }
@@ -884,12 +869,12 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToUInt32(A);
+                    Data = Convert.ToUInt32(A);
 
-                    if (ttt < MinValue)
+                    if (Data < MinValue)
                         return false;
                 }
                 return true;
@@ -903,12 +888,12 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToUInt32(A);
+                    Data = Convert.ToUInt32(A);
 
-                    if (ttt > MaxValue)
+                    if (Data > MaxValue)
                         return false;
                 }
                 return true;
@@ -922,15 +907,15 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToUInt32(A);
+                    Data = Convert.ToUInt32(A);
 
-                    if (ttt < MinValue)
+                    if (Data < MinValue)
                         return false;
 
-                    if (ttt > MaxValue)
+                    if (Data > MaxValue)
                         return false;
                 }
                 return true;
@@ -995,7 +980,7 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = Convert.ToByte(Value);
+                Convert.ToByte(Value);
                 return true;
             }
             catch
@@ -1010,9 +995,9 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Byte(Value) == false)
                     return false;
 
-                double ttt = Convert.ToByte(Value);
+                double Data = Convert.ToByte(Value);
 
-                if (ttt < MinValue)
+                if (Data < MinValue)
                     return false;
 
                 return true;
@@ -1029,9 +1014,9 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Byte(Value) == false)
                     return false;
 
-                double ttt = Convert.ToByte(Value);
+                double Data = Convert.ToByte(Value);
 
-                if (ttt > MaxValue)
+                if (Data > MaxValue)
                     return false;
 
                 return true;
@@ -1048,12 +1033,12 @@ namespace talmeNix.priveNex.Motor
                 if (Check_Byte(Value) == false)
                     return false;
 
-                double ttt = Convert.ToByte(Value);
+                double Data = Convert.ToByte(Value);
 
-                if (ttt > MaxValue)
+                if (Data > MaxValue)
                     return false;
 
-                if (ttt < MinValue)
+                if (Data < MinValue)
                     return false;
 
                 return true;
@@ -1068,10 +1053,9 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToByte(A);
+                    Convert.ToByte(A);
                 }
 
                 return true;
@@ -1085,12 +1069,12 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToByte(A);
+                    Data = Convert.ToByte(A);
 
-                    if (ttt < MinValue)
+                    if (Data < MinValue)
                         return false;
                 }
 
@@ -1105,12 +1089,12 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToByte(A);
+                    Data = Convert.ToByte(A);
 
-                    if (ttt > MaxValue)
+                    if (Data > MaxValue)
                         return false;
                 }
 
@@ -1125,15 +1109,15 @@ namespace talmeNix.priveNex.Motor
         {
             try
             {
-                double ttt = 0;
+                double Data = 0;
                 foreach (var A in ValueList)
                 {
-                    ttt = Convert.ToByte(A);
+                    Data = Convert.ToByte(A);
 
-                    if (ttt < MinValue)
+                    if (Data < MinValue)
                         return false;
 
-                    if (ttt > MaxValue)
+                    if (Data > MaxValue)
                         return false;
                 }
 
@@ -1198,9 +1182,7 @@ namespace talmeNix.priveNex.Motor
         /// </summary>
         public static double FormatDouble(double Val , byte BitsNum)
         {
-            string Buf;
-            Buf = Val.ToString("f" + BitsNum.ToString());
-            return Convert.ToDouble(Buf);
+            return Convert.ToDouble(Val.ToString("f" + BitsNum.ToString()));
         }
 
         /// <summary>
