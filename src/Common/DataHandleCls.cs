@@ -41,7 +41,7 @@ namespace talmeNix.Common
             // All LoadBuf_ writers put the value at StartID, most significant byte first, and move
             // StartID past what they wrote; the caller sizes the buffer.
             int id = StartID;
-            DataList[id++] = (byte)Value;
+            DataList[id++] = Value;
 
             StartID = id;
         }
@@ -219,9 +219,7 @@ namespace talmeNix.Common
         {
             // Readers take bytes at StartID, big-endian, and move StartID past them.
             int id = StartID;
-            Char val = (char)0;
-            val = (char)DataList[id++];
-            Value = (char)val;
+            Value = (char)DataList[id++];
 
             StartID = id;
         }
@@ -233,9 +231,7 @@ namespace talmeNix.Common
         {
             // Despite the name, the byte is read without sign, giving 0 to 255.
             int id = StartID;
-            int val = 0;
-            val = DataList[id++];
-            Value = (Int32)val;
+            Value = DataList[id++];
 
             StartID = id;
         }
@@ -246,9 +242,7 @@ namespace talmeNix.Common
         public static void Update_u8(byte[] DataList, ref int StartID, ref byte Value)
         {
             int id = StartID;
-            byte val = 0;
-            val = DataList[id++];
-            Value = val;
+            Value = DataList[id++];
 
             StartID = id;
         }
@@ -306,7 +300,7 @@ namespace talmeNix.Common
 
             // The cast to Int16 of a sum up to 65535 wraps in the default unchecked context, so
             // 0xFF 0xFE reads as -2.
-            Value = (Int16)((Int16)DataList[id++] * 256 + (Int16)DataList[id++]);
+            Value = (Int16)(DataList[id++] * 256 + DataList[id++]);
 
             StartID = id;
         }
@@ -322,12 +316,12 @@ namespace talmeNix.Common
             int base1 = 1;
             // Matches LoadBuf_int24: the top bit is the sign and the 23 low bits are the
             // magnitude, so 0x80 0x00 0x05 reads as -5.
-            if ((Int32)((int)DataList[id] >> 7) == 1)
+            if ((DataList[id] >> 7) == 1)
             {
                 base1 = -1;
             }
 
-            val = Convert.ToUInt32((DataList[id++] & 0x7f) * 65536 + (Int32)DataList[id++] * 256 + DataList[id++]);
+            val = Convert.ToUInt32((DataList[id++] & 0x7f) * 65536 + DataList[id++] * 256 + DataList[id++]);
             Value = Convert.ToInt32((Int64)val * base1);
 
             StartID = id;
