@@ -570,8 +570,7 @@ namespace talmeNix.priveNex.Motor
             }
             // The message text speaks of Note even though this method looks up the Name. Anyone
             // matching on this message sees the same text from GetName and GetNote.
-            string excmsg = "获取Note信息异常，ID不存在";
-            throw new Exception(excmsg);
+            throw new Exception("获取Note信息异常，ID不存在");
 
         }
         /// <summary>
@@ -585,8 +584,7 @@ namespace talmeNix.priveNex.Motor
             {
                 if (item.ID == ID) return item.Note;
             }
-            string excmsg = "获取Note信息异常，ID不存在";
-            throw new Exception(excmsg);
+            throw new Exception("获取Note信息异常，ID不存在");
 
         }
         /// <summary>
@@ -607,8 +605,7 @@ namespace talmeNix.priveNex.Motor
                     return (byte)item.ID;
                 }
             }
-            string excmsg = "获取ID异常，输入参数有误";
-            throw new Exception(excmsg);
+            throw new Exception("获取ID异常，输入参数有误");
         }
 
         /// <summary>
@@ -623,11 +620,10 @@ namespace talmeNix.priveNex.Motor
             {
                 if (item.Name == Name)
                 {
-                    return (int)item.ID;
+                    return item.ID;
                 }
             }
-            string excmsg = "获取轴号异常，输入参数有误";
-            throw new Exception(excmsg);
+            throw new Exception("获取轴号异常，输入参数有误");
         }
     }
 }
