@@ -381,7 +381,7 @@ namespace talmeNix.priveNex.Motor
 
         /// <summary>
         /// The scale factors here (1,000,000, 10,000 and 100,000) must equal the ones in
-        /// Read_PT1_Motion. Otherwise a value read back differs from the value written. The field
+        /// Load_PT1_Motion. Otherwise a value read back differs from the value written. The field
         /// order is also the wire order.
         /// </summary>
         private void Update_PT1_Motion(byte[] Rec_DataList, ref Motor_Para_Def M, ref int Start_ID)
@@ -470,7 +470,7 @@ namespace talmeNix.priveNex.Motor
         }
 
         /// <summary>
-        /// Field order and widths must mirror Read_Default_Para exactly: 12 single bytes, u16,
+        /// Field order and widths must mirror Load_Default_Para exactly: 12 single bytes, u16,
         /// byte, u16, 3 bytes, then two int32 values. That is 29 bytes.
         /// </summary>
         private void Update_Default_Para(byte[] Rec_DataList, ref Motor_Para_Def M, ref int Start_ID)
@@ -859,7 +859,7 @@ namespace talmeNix.priveNex.Motor
             Start_ID = StartID;
         }
 
-        private void Read_PT1_Motion(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
+        private void Load_PT1_Motion(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
         {
             int StartID = Start_ID;
             int i = 0;
@@ -882,7 +882,7 @@ namespace talmeNix.priveNex.Motor
         /// <summary>
         /// Unlike the decoder, the table index is written into the frame ahead of the data.
         /// </summary>
-        private void Read_PT2_Motion(byte[] TXD_DataList, Motor_Para_Def M, byte ID, ref int Start_ID)
+        private void Load_PT2_Motion(byte[] TXD_DataList, Motor_Para_Def M, byte ID, ref int Start_ID)
         {
             int StartID = Start_ID;
             int i = 0;
@@ -901,7 +901,7 @@ namespace talmeNix.priveNex.Motor
             Start_ID = StartID;
         }
 
-        private void Read_PT3_Motion(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
+        private void Load_PT3_Motion(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
         {
             int StartID = Start_ID;
 
@@ -914,7 +914,7 @@ namespace talmeNix.priveNex.Motor
             Start_ID = StartID;
         }
 
-        private void Read_Jog_Para(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
+        private void Load_Jog_Para(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
         {
             int StartID = Start_ID;
             int i = 0;
@@ -930,7 +930,7 @@ namespace talmeNix.priveNex.Motor
             Start_ID = StartID;
         }
 
-        private void Read_Home_Para(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
+        private void Load_Home_Para(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
         {
             int StartID = Start_ID;
             int i = 0;
@@ -946,7 +946,7 @@ namespace talmeNix.priveNex.Motor
             Start_ID = StartID;
         }
 
-        private void Read_Default_Para(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
+        private void Load_Default_Para(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
         {
             int StartID = Start_ID;
 
@@ -977,7 +977,7 @@ namespace talmeNix.priveNex.Motor
             Start_ID = StartID;
         }
 
-        private void Read_Global_Para(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
+        private void Load_Global_Para(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
         {
             int StartID = Start_ID;
 
@@ -990,7 +990,7 @@ namespace talmeNix.priveNex.Motor
             Start_ID = StartID;
         }
 
-        private void Read_Limit_Pos(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
+        private void Load_Limit_Pos(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
         {
             int StartID = Start_ID;
             DataOperation.Load_Buf_int32(TXD_DataList, ref StartID, M.Pos_Para.Max_Pos);
@@ -998,7 +998,7 @@ namespace talmeNix.priveNex.Motor
             Start_ID = StartID;
         }
 
-        private void Read_1_PT_Speed_Rate(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
+        private void Load_1_PT_Speed_Rate(byte[] TXD_DataList, Motor_Para_Def M, ref int Start_ID)
         {
             int StartID = Start_ID;
             TXD_DataList[StartID++] = M.PT_Speed_Rate;
@@ -1008,7 +1008,7 @@ namespace talmeNix.priveNex.Motor
         /// <summary>
         /// Writes one speed-rate byte per axis, up to the card's axis count and at most ten.
         /// </summary>
-        private void Read_All_PT_Speed_Rate(byte[] TXD_DataList, byte Motor_List_Length, ref int Start_ID)
+        private void Load_All_PT_Speed_Rate(byte[] TXD_DataList, byte Motor_List_Length, ref int Start_ID)
         {
             int StartID = Start_ID;
             int i = 0;
@@ -1021,7 +1021,7 @@ namespace talmeNix.priveNex.Motor
             Start_ID = StartID;
         }
 
-        private void Read_ADJ_Light_Para(byte[] TXD_DataList, ref int Start_ID)
+        private void Load_ADJ_Light_Para(byte[] TXD_DataList, ref int Start_ID)
         {
             int StartID = Start_ID;
             byte Temp = 0;
@@ -1061,47 +1061,47 @@ namespace talmeNix.priveNex.Motor
             switch (Para_Type)
             {
                 case (byte)CMDAssi_Enum.CMD_Para_PT1_Motion:
-                    Read_PT1_Motion(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
+                    Load_PT1_Motion(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
                 case (byte)CMDAssi_Enum.CMD_Para_PT2_Motion:
-                    Read_PT2_Motion(TXD_DataList, this.MotorList[Axis_ID], ID, ref Start_ID);
+                    Load_PT2_Motion(TXD_DataList, this.MotorList[Axis_ID], ID, ref Start_ID);
                     break;
 
                 case (byte)CMDAssi_Enum.CMD_Para_PT3_Motion:
-                    Read_PT3_Motion(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
+                    Load_PT3_Motion(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
                 case (byte)CMDAssi_Enum.CMD_Para_Jog:
-                    Read_Jog_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
+                    Load_Jog_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
                 case (byte)CMDAssi_Enum.CMD_Para_Home:
-                    Read_Home_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
+                    Load_Home_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
                 case (byte)CMDAssi_Enum.CMD_Para_Default:
-                    Read_Default_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
+                    Load_Default_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
                 case (byte)CMDAssi_Enum.CMD_Para_ALL_PT_Speed_Rate:
-                    Read_All_PT_Speed_Rate(TXD_DataList, this.Card_Info.Motor_Nums, ref Start_ID);
+                    Load_All_PT_Speed_Rate(TXD_DataList, this.Card_Info.Motor_Nums, ref Start_ID);
                     break;
 
                 case (byte)CMDAssi_Enum.CMD_Para_1_PT_Speed_Rate:
-                    Read_1_PT_Speed_Rate(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
+                    Load_1_PT_Speed_Rate(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
                 case (byte)CMDAssi_Enum.CMD_Para_Global_Para:
-                    Read_Global_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
+                    Load_Global_Para(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
                 case (byte)CMDAssi_Enum.CMD_Para_Limit_Pos:
-                    Read_Limit_Pos(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
+                    Load_Limit_Pos(TXD_DataList, this.MotorList[Axis_ID], ref Start_ID);
                     break;
 
                 case (byte)CMDAssi_Enum.CMD_Para_ADJ_Light_Para:
-                    Read_ADJ_Light_Para(TXD_DataList, ref Start_ID);
+                    Load_ADJ_Light_Para(TXD_DataList, ref Start_ID);
                     break;
 
                 default:
