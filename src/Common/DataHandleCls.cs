@@ -313,16 +313,16 @@ namespace talmeNix.Common
             int id = StartID;
             UInt32 val = 0;
 
-            int base1 = 1;
+            int Sign = 1;
             // Matches LoadBuf_int24: the top bit is the sign and the 23 low bits are the
             // magnitude, so 0x80 0x00 0x05 reads as -5.
             if ((DataList[id] >> 7) == 1)
             {
-                base1 = -1;
+                Sign = -1;
             }
 
             val = Convert.ToUInt32((DataList[id++] & 0x7f) * 65536 + DataList[id++] * 256 + DataList[id++]);
-            Value = Convert.ToInt32((Int64)val * base1);
+            Value = Convert.ToInt32((Int64)val * Sign);
 
             StartID = id;
         }
