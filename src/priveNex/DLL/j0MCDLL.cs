@@ -251,11 +251,11 @@ namespace talmeNix.priveNex.DLL
                     return 0;
                 }
                 //保存当前编号
-                int Card_ID =Motor_Para.Card_Info.Card_ID;
+                byte Card_ID = Motor_Para.Card_Info.Card_ID;
                 // 读取出来的转成Config类
                 Motor_Para = JsonConvert.DeserializeObject<MotorCls>(configText);
                 //恢复编号
-                Motor_Para.Card_Info.Card_ID = (byte)Card_ID;
+                Motor_Para.Card_Info.Card_ID = Card_ID;
                 return 0x01;
             }
             catch (Exception)
